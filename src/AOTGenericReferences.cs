@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class AOTGenericReferences : MonoBehaviour
+{
+    public void RefMethods()
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace Battle
+{
+    public class TurretDefaultRotate : MonoBehaviour
+    {
+        public float defaultRotate = -60;
+    }
+}
