@@ -90,7 +90,8 @@ public static class Timer
             clock.args = null;
             clock.interval = 0;
         }
-        session.Remove(id);
+        // The session stays until its wheel node comes due and is dropped for having no owner, so
+        // its id is not handed out again while that node is still in the wheel.
     }
 
     public static void Stop(object obj)
