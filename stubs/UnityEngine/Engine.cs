@@ -154,6 +154,7 @@ namespace UnityEngine
             behaviours.Clear(); coroutines.Clear(); invokes.Clear(); destroys.Clear(); nextFrame.Clear();
             QuitRequested = false;
             Time.Reset();
+            AddressableAssets.Addressables.Clear();
         }
     }
 

@@ -281,7 +281,7 @@ namespace UnityEngine.SceneManagement
             return op;
         }
 
-        static Scene Load(string name, LoadSceneMode mode)
+        internal static Scene Load(string name, LoadSceneMode mode)
         {
             if (mode == LoadSceneMode.Single)
                 foreach (var h in scenes.Keys.ToList()) Unload(new Scene { handleValue = h });
@@ -292,7 +292,7 @@ namespace UnityEngine.SceneManagement
             return scene;
         }
 
-        static void Unload(Scene scene)
+        internal static void Unload(Scene scene)
         {
             if (!scene.IsValid()) return;
             foreach (var go in scene.GetRootGameObjects())
