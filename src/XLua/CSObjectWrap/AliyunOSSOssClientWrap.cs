@@ -1,6 +1,9 @@
 using System;
 using XLua;
 using System.Collections.Generic;
+using LuaAPI = XLua.LuaDLL.Lua;
+using RealStatePtr = System.IntPtr;
+using LuaCSFunction = XLua.LuaDLL.lua_CSFunction;
 
 
 namespace XLua.CSObjectWrap

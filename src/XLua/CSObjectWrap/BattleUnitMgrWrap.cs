@@ -2,6 +2,9 @@ using System;
 using XLua;
 using System.Collections.Generic;
 using UnityEngine;
+using LuaAPI = XLua.LuaDLL.Lua;
+using RealStatePtr = System.IntPtr;
+using LuaCSFunction = XLua.LuaDLL.lua_CSFunction;
 
 
 namespace XLua.CSObjectWrap

@@ -1,5 +1,8 @@
 using System;
 using XLua;
+using LuaAPI = XLua.LuaDLL.Lua;
+using RealStatePtr = System.IntPtr;
+using LuaCSFunction = XLua.LuaDLL.lua_CSFunction;
 namespace XLua.CSObjectWrap
 {
     /// <summary>
