@@ -470,6 +470,7 @@ return H
             if (lt == LuaTypes.LUA_TNIL || lt == LuaTypes.LUA_TNONE) return null;
             t = Nullable.GetUnderlyingType(t) ?? t;
             bool any = t == typeof(object);
+            if (t == typeof(bool)) return lua_toboolean(L, idx);
             switch (lt)
             {
                 case LuaTypes.LUA_TNUMBER:
@@ -502,7 +503,7 @@ return H
                         return t.IsEnum ? Enum.ToObject(t, o) : Convert.ChangeType(o, t);
                     break;
             }
-            throw new InvalidCastException("cannot convert a Lua " + lt.ToString().Substring(6).ToLower() + " to " + t);
+            throw new InvalidCastException("cannot convert a Lua " + lt.ToString().Substring(5).ToLower() + " to " + t);
         }
 
         object TableAs(IntPtr L, int idx, Type t)
