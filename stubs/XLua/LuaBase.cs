@@ -33,12 +33,14 @@ namespace XLua
             luaEnv?.ReleaseRef(luaReference, !disposeManagedResources);
         }
 
-        protected IntPtr Push()
+        /// <summary>The env's state, after checking that this and the env are alive.</summary>
+        protected IntPtr State()
         {
             if (disposed || luaEnv.disposed) throw new ObjectDisposedException(GetType().Name);
-            lua_getref(luaEnv.L, luaReference);
             return luaEnv.L;
         }
+
+        protected void Push() => lua_getref(luaEnv.L, luaReference);
 
         protected T Result<T>(object o) => o == null ? default : (T)o;
     }
@@ -49,7 +51,7 @@ namespace XLua
 
         public TValue Get<TKey, TValue>(TKey key)
         {
-            IntPtr L = luaEnv.L;
+            IntPtr L = State();
             int top = lua_gettop(L);
             Push();
             luaEnv.translator.PushAny(L, key);
@@ -63,7 +65,7 @@ namespace XLua
 
         public void Set<TKey, TValue>(TKey key, TValue value)
         {
-            IntPtr L = luaEnv.L;
+            IntPtr L = State();
             int top = lua_gettop(L);
             Push();
             luaEnv.translator.PushAny(L, key);
@@ -74,7 +76,7 @@ namespace XLua
 
         public bool ContainsKey<TKey>(TKey key)
         {
-            IntPtr L = luaEnv.L;
+            IntPtr L = State();
             int top = lua_gettop(L);
             Push();
             luaEnv.translator.PushAny(L, key);
@@ -87,7 +89,7 @@ namespace XLua
         /// <summary>The value at a dotted path ("a.b.c"); default when a step is nil.</summary>
         public T GetInPath<T>(string path)
         {
-            IntPtr L = luaEnv.L;
+            IntPtr L = State();
             int top = lua_gettop(L);
             Push();
             try
@@ -107,7 +109,7 @@ namespace XLua
         /// <summary>Calls action with each Lua index (1, 2, ...) and value of the array part, up to the first nil.</summary>
         public void IPairs<T>(Action<int, T> action)
         {
-            IntPtr L = luaEnv.L;
+            IntPtr L = State();
             int top = lua_gettop(L);
             Push();
             try
@@ -132,7 +134,7 @@ namespace XLua
         /// <summary>Calls the function with args; results are converted to returnTypes (all of them, naturally, when null).</summary>
         internal object[] Invoke(object[] args, Type[] returnTypes)
         {
-            IntPtr L = luaEnv.L;
+            IntPtr L = State();
             int oldTop = lua_gettop(L);
             int errFunc = load_error_func(L, luaEnv.errorFuncRef);
             Push();

@@ -446,7 +446,7 @@ return H
                     bool integer = lua_isinteger(L, idx) != 0;
                     if (IsIntegral(t)) return integer ? 3 : lua_tonumber(L, idx) % 1 == 0 ? 1 : 0;
                     if (IsReal(t)) return integer ? 2 : 3;
-                    return t.IsEnum ? 1 : 0;
+                    return t.IsEnum || t == typeof(string) ? 1 : 0;
                 case LuaTypes.LUA_TSTRING: return t == typeof(string) ? 3 : t == typeof(byte[]) ? 2 : 0;
                 case LuaTypes.LUA_TBOOLEAN: return t == typeof(bool) ? 3 : 0;
                 case LuaTypes.LUA_TFUNCTION:

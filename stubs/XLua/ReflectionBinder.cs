@@ -147,7 +147,7 @@ namespace XLua
                     int s = Score(L, first, top, parameters[i]);
                     if (s > bestScore) { best = i; bestScore = s; }
                 }
-                if (best < 0) return luaL_error(L, "invalid arguments to " + type + "." + name);
+                if (best < 0) return luaL_error(L, "invalid arguments to " + type + (name == ".ctor" ? " constructor!" : "." + name + "!"));
                 ParameterInfo[] ps = parameters[best];
                 object[] args = Arguments(L, first, top, ps);
                 MethodBase m = methods[best];
