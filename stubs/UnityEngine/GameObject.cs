@@ -74,6 +74,7 @@ namespace UnityEngine
                 foreach (var rt in new[] { req.m_Type0, req.m_Type1, req.m_Type2 })
                     if (rt != null && GetComponent(rt) == null) AddComponent(rt);
             var c = (Component)Activator.CreateInstance(type, true);
+            Instantiator.InitSerialized(c);
             c.gameObject = this;
             components.Add(c);
             if (c is Behaviour b && activeInHierarchy) b.Activate();

@@ -175,6 +175,28 @@ namespace UnityEngine
             return list;
         }
 
+        /// <summary>
+        /// As the engine's serializer leaves them on a new component: serialized strings, arrays,
+        /// lists and [Serializable] classes are never null.
+        /// </summary>
+        public static void InitSerialized(object target, int depth = 0)
+        {
+            foreach (var f in Fields(target.GetType()))
+            {
+                var t = f.FieldType;
+                if (f.DeclaringType.Assembly == Own || f.GetValue(target) != null || typeof(Object).IsAssignableFrom(t)) continue;
+                if (t == typeof(string)) f.SetValue(target, "");
+                else if (t.IsArray) f.SetValue(target, Array.CreateInstance(t.GetElementType(), 0));
+                else if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(target, Activator.CreateInstance(t));
+                else if (t.IsClass && t.IsSerializable && depth < 7 && t.GetConstructor(Type.EmptyTypes) != null && !typeof(Delegate).IsAssignableFrom(t))
+                {
+                    var value = Activator.CreateInstance(t);
+                    InitSerialized(value, depth + 1);
+                    f.SetValue(target, value);
+                }
+            }
+        }
+
         public static void CopyFields(object from, object to, Dictionary<object, object> map)
         {
             foreach (var f in Fields(from.GetType()))

@@ -11,6 +11,6 @@ namespace Game.Tests
     public abstract class EngineTest : IDisposable
     {
         protected EngineTest() => Engine.Reset();
-        public void Dispose() => Engine.Reset();
+        public virtual void Dispose() => Engine.Reset();
     }
 }
