@@ -2,6 +2,8 @@
 // runs a frame in the engine's order: Start for new behaviours, Update, coroutines, Invoke and
 // InvokeRepeating, LateUpdate, WaitForEndOfFrame coroutines, then deferred Destroy (OnDisable,
 // OnDestroy). Messages are found by name with reflection, whatever their visibility. Also Time.
+// Built-in modules hook in: IFrameUpdate behaviours (NavMeshAgent) move in the Update pass,
+// then Updating (tweens) runs; per-frame Input state is cleared at the end of each Step.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -30,6 +32,11 @@ namespace UnityEngine
 
         /// <summary>Runs the action at the start of the next frame (completions of async operations).</summary>
         internal static void NextFrame(Action action) => nextFrame.Add(action);
+
+        /// <summary>Per-frame work of the stand-in's own modules (tweens), run after the Update messages.</summary>
+        internal static event Action Updating;
+        /// <summary>Raised by Reset so that the modules drop their state; handlers stay subscribed.</summary>
+        internal static event Action Resetting;
 
         internal static void Register(Behaviour b) { if (!behaviours.Contains(b)) behaviours.Add(b); }
 
@@ -84,12 +91,16 @@ namespace UnityEngine
             RunStarts();
             foreach (var b in Live()) if (b is MonoBehaviour mb && mb.started) Messages.Send(mb, "FixedUpdate");
             RunStarts();
-            foreach (var b in Live()) if (b is MonoBehaviour mb && mb.started) Messages.Send(mb, "Update");
+            foreach (var b in Live())
+                if (b is MonoBehaviour mb) { if (mb.started) Messages.Send(mb, "Update"); }
+                else if (b is IFrameUpdate u) u.FrameUpdate();
+            Updating?.Invoke();
             RunCoroutines(false);
             RunInvokes();
             foreach (var b in Live()) if (b is MonoBehaviour mb && mb.started) Messages.Send(mb, "LateUpdate");
             RunCoroutines(true);
             RunDestroys();
+            Input.EndFrame();
         }
 
         static List<Behaviour> Live() => behaviours.Where(b => b.isActiveAndEnabled).ToList();
@@ -154,9 +165,14 @@ namespace UnityEngine
             behaviours.Clear(); coroutines.Clear(); invokes.Clear(); destroys.Clear(); nextFrame.Clear();
             QuitRequested = false;
             Time.Reset();
+            Input.Reset();
+            Resetting?.Invoke();
             AddressableAssets.Addressables.Clear();
         }
     }
+
+    /// <summary>A built-in behaviour that is not a MonoBehaviour but moves each frame (NavMeshAgent).</summary>
+    internal interface IFrameUpdate { void FrameUpdate(); }
 
     /// <summary>Finds and calls the engine's messages (Awake, Update, OnDestroy, SendMessage targets) by name.</summary>
     static class Messages

@@ -70,6 +70,14 @@ namespace UnityEngine
         public Component AddComponent(Type type)
         {
             if (type == typeof(Transform)) return transform;
+            if (type == typeof(RectTransform))
+            {
+                if (transform is RectTransform existing) return existing;
+                var rt = new RectTransform { gameObject = this };
+                rt.TakePlaceOf(transform);
+                components[0] = rt;
+                return rt;
+            }
             foreach (RequireComponent req in type.GetCustomAttributes(typeof(RequireComponent), true))
                 foreach (var rt in new[] { req.m_Type0, req.m_Type1, req.m_Type2 })
                     if (rt != null && GetComponent(rt) == null) AddComponent(rt);

@@ -145,7 +145,7 @@ namespace UnityEngine
 
         public static Quaternion Slerp(Quaternion a, Quaternion b, float t) => SlerpUnclamped(a, b, Mathf.Clamp01(t));
 
-        static Quaternion SlerpUnclamped(Quaternion a, Quaternion b, float t)
+        public static Quaternion SlerpUnclamped(Quaternion a, Quaternion b, float t)
         {
             a = a.normalized; b = b.normalized;
             float d = Dot(a, b);

@@ -83,6 +83,19 @@ namespace UnityEngine
             else if (!wasActive && nowActive) gameObject.ActivateTree();
         }
 
+        /// <summary>Takes the old transform's place (adding a RectTransform replaces the Transform, as in the engine).</summary>
+        internal void TakePlaceOf(Transform old)
+        {
+            localPos = old.localPos; localRot = old.localRot; localScl = old.localScl;
+            parentT = old.parentT;
+            if (parentT != null) parentT.children[parentT.children.IndexOf(old)] = this;
+            children.AddRange(old.children);
+            foreach (var c in children) c.parentT = this;
+            old.children.Clear();
+            old.parentT = null;
+            old.destroyed = true;
+        }
+
         internal void SetParentRaw(Transform p)
         {
             parentT?.children.Remove(this);
