@@ -3,7 +3,8 @@
 // the shortcuts called on Transform and Camera. Tweens advance with the frame loop (Engine.Updating,
 // after the Update messages) by Time.deltaTime: a tween waits its delay, takes its start value when
 // it starts, interpolates with its ease (OutQuad unless set), then completes (OnComplete) and is
-// removed. Kill stops it where it is (complete=false) or sends it to its end first (complete=true).
+// removed. Kill stops it where it is (complete=false) or sends it to its end first (complete=true);
+// a tween whose target object has been destroyed is killed.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -38,7 +39,11 @@ namespace DG.Tweening
         static void Update()
         {
             foreach (var t in active.ToArray())
-                if (t.active && t.owner == null) t.Goto(t.position + Time.deltaTime * t.timeScale);
+            {
+                if (!t.active || t.owner != null) continue;
+                if (t.target is UnityEngine.Object o && o == null) { t.Kill(); continue; }
+                t.Goto(t.position + Time.deltaTime * t.timeScale);
+            }
         }
 
         public static Tweener To(DOGetter<float> getter, DOSetter<float> setter, float endValue, float duration)
