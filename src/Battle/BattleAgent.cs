@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using start;
 using table;
 using UnityEngine;
 using UnityEngine.UI;
@@ -42,6 +41,10 @@ namespace Battle
         /// Smallest max health seen per enemy id, recorded before each hit lands.
         /// </summary>
         public Dictionary<int, float> enemyHp = new Dictionary<int, float>();
+        /// <summary>
+        /// Starting health of each summon, keyed by the summon's instance ID.
+        /// </summary>
+        public Dictionary<int, float> summonHealths = new Dictionary<int, float>();
 
         public bool PauseBehaviour;
 
@@ -93,6 +96,15 @@ namespace Battle
             battleInfos = new Dictionary<UnitTeam, BattleInfo>();
             battleInfos[UnitTeam.Friend] = friendBattleInfo;
             battleInfos[UnitTeam.Enemy] = enemyBattleInfo != null ? enemyBattleInfo : new BattleInfo();
+        }
+
+        /// <summary>
+        /// Records a summon's starting health under its instance ID; a reused pool object
+        /// overwrites its old entry.
+        /// </summary>
+        public void AddBattleInfo(int sn, float health)
+        {
+            summonHealths[sn] = health;
         }
 
         public void DispatchChallengeStart()
@@ -169,7 +181,7 @@ namespace Battle
         /// Floating number: shows the whole part of the absolute value, crits at double scale. Only
         /// the x offset is jittered, within plus or minus 0.3.
         /// </summary>
-        public void ShowNum(float num, Vector3 position, bool heal, bool isCrit)
+        public void ShowNum(float num, Vector3 position, bool heal = false, bool isCrit = false)
         {
             if (Spawner.Instance.IsNotEditMode() && showDamage)
             {
@@ -281,7 +293,7 @@ namespace Battle
             if (attackerAttr != null && attackerAttr.critRate > 0 &&
                 UnityEngine.Random.Range(0, 100) <= attackerAttr.critRate * 100)
             {
-                damage *= attackerAttr.critDamage + Config.Instance.GetCommon().Crit;
+                damage *= attackerAttr.critDamage + table.Config.Instance.GetCommon().Crit;
                 critTriggered = true;
             }
 

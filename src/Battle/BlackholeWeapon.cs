@@ -1,6 +1,5 @@
 using Animancer;
 using UnityEngine;
-using DarkTonic.MasterAudio;
 
 namespace Battle
 {

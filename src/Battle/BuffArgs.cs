@@ -1,6 +1,3 @@
-using Geometry;
-using machine;
-using ScreenZoom;
 using UnityEngine;
 
 namespace Battle

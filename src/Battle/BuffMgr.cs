@@ -153,7 +153,7 @@ namespace Battle
             return attr1.unitType == attr2.unitType && attr1.id == attr2.id;
         }
 
-        public Buff AddBuff(BuffArgs buffArgs, UnitId caster, bool isAura)
+        public Buff AddBuff(BuffArgs buffArgs, UnitId caster = null, bool isAura = false)
         {
             if (!gameObject.activeInHierarchy)
             {

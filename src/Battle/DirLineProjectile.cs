@@ -22,10 +22,10 @@ namespace Battle
 
         protected override void Update()
         {
-            time += UnityEngine.Time.deltaTime;
+            timer += UnityEngine.Time.deltaTime;
 
             // Returns to the pool before flying or dealing damage past its lifetime.
-            if (time >= lifeTime)
+            if (timer >= lifeTime)
             {
                 EzPool.TryDespawn(gameObject);
                 return;

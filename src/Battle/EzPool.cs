@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using System.Linq;
 using DrareRia;
-using DrareRia.Logger;
 using DrareRia.Package;
 using System;
 using DrareRia.Audio;
@@ -83,7 +82,7 @@ namespace Battle
         }
         public static void TryPlaySound(string sound,Vector3 position)
         {
-            var audioMgr=SingletonBehaviour<AudioManager>.Instance;
+            var audioMgr=SingletonBehaviour<DrareRia.Audio.AudioManager>.Instance;
             if(PackageConfig.AppStore=="MhtHW")
             {
                 if(audioMgr==null||(!audioMgr.IsSoundOn))
@@ -277,7 +276,7 @@ namespace Battle
                     {
                         if (item != null)
                         {
-                            item.SetActive(rnd < Config.Instance.GetCommon().EffectLimit[3]);
+                            item.SetActive(rnd < table.Config.Instance.GetCommon().EffectLimit[3]);
                         }
                     }
                 }

@@ -179,7 +179,7 @@ namespace Battle
             {
                 yield return new WaitForSeconds(1);
                 host.GetComponent<UnitView>().ShowHeal();
-                float value = embattleWeaponAttr.recoverHealthRate * hostHealth.maxHealth;
+                float value = embattleWeaponAttr.recoverHealthRate * (float)hostHealth.maxHealth;
                 hostHealth.ChangeHealth(value, out _);
                 BattleAgent.Instance.ShowNum(value, host.transform.position, true, false);
                 // Full health ends recovery: invincibility is removed, defence is turned back on,

@@ -129,11 +129,11 @@ namespace Battle
         {
             //检测本范围吸附塔内的敌人
             List<UnitId> curEnemies = UnitMgr.Instance.FindUnits(
-                filterTeam: host.OppositionTeam,
-                filterTag: UnitTag.Land,
-                targetRule: TargetRule.None,
+                team: host.OppositionTeam,
+                unitTag: UnitTag.Land,
+                rule: TargetRule.None,
                 range: StormRange,
-                sortPoint: host.transform.position
+                center: host.transform.position
             );
 
             foreach (var curEnemy in curEnemies)

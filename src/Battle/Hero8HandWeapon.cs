@@ -59,12 +59,12 @@ namespace Battle
                 StopFire();
                 // 找出所有符合条件的敌人
                 List<UnitId> enemies = UnitMgr.Instance.FindUnits(
-                    filterTeam: hero8AllHandWeapon.targetTeam,
-                    filterTag: hero8AllHandWeapon.targetTag,
-                    excludeTargetTag: hero8AllHandWeapon.excludeTargetTag,
-                    targetRule: hero8AllHandWeapon.targetRule,
+                    team: hero8AllHandWeapon.targetTeam,
+                    unitTag: hero8AllHandWeapon.targetTag,
+                    excludeTag: hero8AllHandWeapon.excludeTargetTag,
+                    rule: hero8AllHandWeapon.targetRule,
                     range: hero8AllHandWeapon.weaponAttr.range,
-                    sortPoint: hero8AllHandWeapon.host.transform.position
+                    center: hero8AllHandWeapon.host.transform.position
                 );
 
                 // 选择在方向角限制内且角度差最小的敌人

@@ -1,8 +1,6 @@
 using System;
 using UnityEngine;
 
-using PottingGame;
-using PottingGame.Extension;
 
 namespace Battle
 {

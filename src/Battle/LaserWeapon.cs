@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-using PottingGame;
-using PottingGame.Extension;
 
 namespace Battle
 {
@@ -26,7 +24,7 @@ namespace Battle
             return (Time.time - lastFireTime) >= weaponAttr.fireRate / attr.speed;
         }
 
-        protected virtual void AddLaser(LaserConnector start, LaserConnector end, bool first)
+        protected virtual void AddLaser(LaserConnector start, LaserConnector end, bool first = true)
         {
             var laser = new Laser()
             {

@@ -1,6 +1,4 @@
 using UnityEngine;
-using PottingGame;
-using PottingGame.Extension;
 
 namespace Battle
 {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using PottingGame;
 
 namespace Battle
 {

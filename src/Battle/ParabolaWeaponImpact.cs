@@ -1,6 +1,4 @@
 using UnityEngine;
-using PottingGame;
-using PottingGame.Extension;
 
 namespace Battle
 {
@@ -125,7 +123,7 @@ namespace Battle
                 BattleAgent.Instance.DamageTarget(host.UnitId, target.UnitId, heroAttr.skill2Args[0] * damageRate);
             }
 
-            PottingGame.Util.RunCoroutine(this, singleDuration, () =>
+            Util.RunCoroutine(this, singleDuration, () =>
             {
                 this.Stun(center, time);
             });

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using DG.Tweening;
-using FxSystem;
 using TMPro;
 using UnityEngine;
 using UnityEngine.Serialization;
@@ -182,11 +181,11 @@ namespace Battle
                 var rotation = rotateImpact ? rotate : Quaternion.identity;
                 if (miss && !string.IsNullOrEmpty(missImpact))
                 {
-                    EzPool.TrySpawn(missImpact, position: position, rotation: rotation);   
+                    EzPool.TrySpawn(missImpact, position: position, rotate: rotation);   
                 }
                 else
                 {
-                    EzPool.TrySpawn(Impact, position: position, rotation: rotation);   
+                    EzPool.TrySpawn(Impact, position: position, rotate: rotation);   
                 }
             }
         }

@@ -7,7 +7,7 @@ namespace Battle
     /// Satellite weapon that beams Invincible and GuangMingBiHu buffs onto up to unitCount random
     /// living heroes for the attr duration.
     /// </summary>
-    public class SatelliteInvinceHeroWeapon : Weapon
+    public partial class SatelliteInvinceHeroWeapon : Weapon
     {
         public GameObject satellitePar;
         private SatelliteAircraftBehavior satelliteBehavior;
@@ -34,11 +34,6 @@ namespace Battle
         private Vector3 bulletLineScale = Vector3.one;
 
         public override bool Aim()
-        {
-            return true;
-        }
-
-        public override bool Aim(Vector3 targetVector)
         {
             return true;
         }

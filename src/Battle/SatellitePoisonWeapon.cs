@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using DG.Tweening;
-using MobaGame.Common;
-using MobaGame.Utils;
 using UnityEngine;
 
 namespace Battle {

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using MobaGame.Utils;
 using UnityEngine;
 
 namespace Battle {

@@ -1,4 +1,3 @@
-using MobaGame.Utils;
 using UnityEngine;
 
 namespace Battle {

@@ -1,4 +1,3 @@
-using MobaGame.Utils;
 using UnityEngine;
 
 namespace Battle {
@@ -62,7 +61,7 @@ namespace Battle {
                         continue;
                     }
                     //缩小所有敌人武器的爆炸范围
-                    for (int i = 0; i < enemy.weapons.Count; i++)
+                    for (int i = 0; i < enemy.weapons.Length; i++)
                     {
                         var enemyweapon = enemy.weapons[i];
                         var enemyweaponAttr = enemyweapon.GetComponent<WeaponAttr>();

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Animancer;
 using DG.Tweening;
-using MobaGame.Utils;
 using UnityEngine;
 
 namespace Battle {

@@ -1,6 +1,3 @@
-using MobaGame.Common;
-using MobaGame.ED.Enum;
-using MobaGame.Utils;
 using UnityEngine;
 
 namespace Battle {

@@ -45,7 +45,7 @@ namespace Battle
                     }
                     else
                     {
-                        damage = this.m_maxHpPercent * health.maxHealth;
+                        damage = this.m_maxHpPercent * (float)health.maxHealth;
                     }
 
                     BattleAgent.Instance.DamageTarget(host.UnitId, target, damage, false);

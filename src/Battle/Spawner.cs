@@ -477,7 +477,7 @@ namespace Battle
             return default(T);
         }
         
-        public void SpawnEnemy(int enemyId, Vector3 spawnPosition, bool isDropItem, System.Action<Unit> spawned=null)
+        public void SpawnEnemy(int enemyId, Vector3 spawnPosition, bool isDropItem = false, System.Action<Unit> spawned=null)
         {
             table.EnemyDefine enemyDef = table.Config.Instance.GetEnemyById(enemyId);
             EzPool.TrySpawn(enemyDef.Model, spawnPosition, (enemy) =>

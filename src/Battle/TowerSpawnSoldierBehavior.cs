@@ -1,4 +1,3 @@
-using BH;
 using UnityEngine;
 
 namespace Battle
@@ -116,7 +115,7 @@ namespace Battle
             }            
 
             float addRate;
-            machine.Health health = ob.GetComponent<machine.Health>();
+            Health health = ob.GetComponent<Health>();
             {
                 // 通过基础血量与星级加成比率计算当前数值
                 float hp = Barrack.GetValue(soldierDef.Id, attr.towerLevel, "HP") + barrack.summonHp;

@@ -1,4 +1,3 @@
-using BH;
 using UnityEngine;
 using UnityEngine.AI;
 

@@ -1,4 +1,3 @@
-using CommonScript;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -102,7 +101,7 @@ namespace Battle
         {
             if (target != null)
             {
-                var health = target.unit.GetComponent<machine.Health>();
+                var health = target.unit.GetComponent<Health>();
                 // Counted as full when less than 1 HP is missing, so fractional leftovers do not
                 // keep a target.
                 return (health.maxHealth - health.health) < 1;

@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using TEngine;
 using UnityEngine;
 
 namespace Battle
@@ -547,7 +546,7 @@ namespace Battle
         /// <summary>
         /// Returns null when no unit matches, or when team is neither Enemy nor Friend.
         /// </summary>
-        public UnitId FindUnit(UnitTeam team, UnitTag unitTag, UnitTag excludeTag, TargetRule rule, float range, Vector3 center,
+        public UnitId FindUnit(UnitTeam team, UnitTag unitTag, UnitTag excludeTag, TargetRule rule, float range, Vector3 center = default,
             List<UnitId> exclude = null)
         {
             UnitId ret = null;

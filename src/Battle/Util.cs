@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq.Expressions;
 using UnityEngine;
 using UnityEngine.Rendering.PostProcessing;
-using LunarConsolePluginInternal;
 
 namespace Battle
 {
@@ -185,6 +184,15 @@ namespace Battle
         {
             yield return new WaitForSeconds(delay);
             action?.Invoke();
+        }
+
+        /// <summary>
+        /// Stops invoke, a pending call started by behaviour.Invoke(action, delay), when the
+        /// behaviour's object is destroyed.
+        /// </summary>
+        public static void CancelInvokeWhenDestroyed(MonoBehaviour behaviour, Coroutine invoke)
+        {
+            behaviour.gameObject.RequireComponent<InvokeCanceller>().Add(behaviour, invoke);
         }
 
         public static Rect RectTransformToScreenSpace(RectTransform transform, Camera cam, bool cutDecimals = false)

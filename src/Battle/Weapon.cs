@@ -178,7 +178,7 @@ namespace Battle
                 // primary target. E.g. 2 extra targets with 7 units found keeps 3.
                 if (this.addattackTargetCount > 0 && this.host.unitTeam == UnitTeam.Friend && attr.unitType == UnitType.TowerMain)
                 {
-                    this.targets = UnitMgr.Instance.FindUnits(targetTeam, targetTag, excludeTargetTag, targetRule, weaponAttr.range, this.host.transform.position, all_units: null);
+                    this.targets = UnitMgr.Instance.FindUnits(targetTeam, targetTag, excludeTargetTag, targetRule, weaponAttr.range, this.host.transform.position, exclude: null);
                     if (this.addattackTargetCount + 1 < this.targets.Count) 
                     {
                         this.targets = this.targets.GetRange(0, this.addattackTargetCount + 1);
@@ -193,7 +193,7 @@ namespace Battle
                 else
                 {
                     //寻找目标
-                    target = UnitMgr.Instance.FindUnit(targetTeam, targetTag, excludeTargetTag, targetRule, weaponAttr.range, this.host.transform.position, all_units: null);
+                    target = UnitMgr.Instance.FindUnit(targetTeam, targetTag, excludeTargetTag, targetRule, weaponAttr.range, this.host.transform.position, exclude: null);
                     if (target == null)
                     {
                         return false;
@@ -230,7 +230,7 @@ namespace Battle
                 }
             }
             //寻找目标
-            this.target = UnitMgr.Instance.FindUnit(targetTeam, targetTag, targetRule, alertRange1, this.host.transform.position, all_units: null);
+            this.target = UnitMgr.Instance.FindUnit(targetTeam, targetTag, targetRule, alertRange1, this.host.transform.position, exclude: null);
             if (target != null)
             {
                 return true;
@@ -244,12 +244,12 @@ namespace Battle
                 centerPos = Spawner.Instance.egridsGo.transform.position;
             }
 
-            target = UnitMgr.Instance.FindUnit(targetTeam, targetTag, targetRule, alertRange2, centerPos, all_units: null);
+            target = UnitMgr.Instance.FindUnit(targetTeam, targetTag, targetRule, alertRange2, centerPos, exclude: null);
             if (target != null)
             {
                 return true;
             }
-            target = UnitMgr.Instance.FindUnit(targetTeam, targetTag, targetRule, weaponAttr.range, host.transform.position, all_units: null);
+            target = UnitMgr.Instance.FindUnit(targetTeam, targetTag, targetRule, weaponAttr.range, host.transform.position, exclude: null);
             if (target != null)
             {
                 return true;
@@ -319,6 +319,19 @@ namespace Battle
             // The roll is 0–99 inclusive. E.g. triggerRate 0.25 passes on rolls 0–25, which is 26
             // of 100.
             return ran <= this.weaponAttr.triggerRate * 100;
+        }
+
+        /// <summary>
+        /// Starts a firing window: Fire then runs until fireDuration has passed from now.
+        /// </summary>
+        public virtual void StartFire()
+        {
+            isFiring = true;
+            lastStartFireTime = Time.time;
+            if (anim != null)
+            {
+                anim.TryPlay(animName);
+            }
         }
 
         public virtual void StopFire()

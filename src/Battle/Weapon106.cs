@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using Battle;
-using GameBase.AndroidNative;
 
 namespace Battle
 {

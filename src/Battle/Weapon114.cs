@@ -1,6 +1,5 @@
 using UnityEngine;
 using Battle;
-using GameBase.UI;
 using Object = UnityEngine.Object;
 
 namespace Battle

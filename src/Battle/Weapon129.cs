@@ -44,7 +44,7 @@ namespace Battle
         /// </summary>
         /// <param name="weaponTarget">受攻击的目标</param>
         /// <param name="damage">子弹伤害</param>
-        public void TrySpawnBullet(UnitId weaponTarget, float? damage)
+        public void TrySpawnBullet(UnitId weaponTarget, float? damage = null)
         {
             // 当不符合TryTrigger方法时导致发动概率的条件满足，则退出该方法，无法生成子弹
             if (!TryTrigger())

@@ -17,6 +17,9 @@ namespace Battle
 
         public float damage;
 
+        // 血量（召唤物由UtilBattle.InitAttr设置）
+        public float health;
+
         // 瞄准机会
         public int taunt;
 

@@ -1,33 +1,17 @@
 using System;
 using UnityEngine;
-using System.Collections.Generic;
 
 namespace Battle
 {
 	// 无敌英雄武器
-	public class SatelliteInvinceHeroWeapon
+	public partial class SatelliteInvinceHeroWeapon
 	{
 		/// <summary>
 		/// Both base and gun are rotated in world space but measured from their localPosition, so
 		/// the aim is right only when their parent sits at the world origin without rotation.
-		/// </summary>
-		public float firstFireCd;
-		public GameObject satellitePar;
-
-		public string bullet;
-		public List<Transform> outters;
-		public Transform towerBase;
-		public Transform towerGun;
-
-		public bool Aim()
-		{
-			return true;
-		}
-
-		/// <summary>
 		/// Returns true whatever the angle; callers get no sign that the target was out of reach.
 		/// </summary>
-		public bool Aim(Vector3 lookAt)
+		public override bool Aim(Vector3 lookAt)
 		{
 			// 塔基
 			towerBase.transform.rotation = Quaternion.Euler(towerBase.transform.rotation.eulerAngles.x, 
@@ -42,37 +26,6 @@ namespace Battle
 															towerGun.transform.rotation.eulerAngles.y,
 															towerGun.transform.rotation.eulerAngles.z);
 			return true;
-		}
-
-		// 检查炮口角度
-		public bool CanFire()
-		{
-			return true;
-		}
-
-		// 检查状态有效性
-		public bool IsStateValid()
-		{
-			return false;
-		}
-
-		/// <summary>
-		/// Always returns null here; callers must handle a null list, not an empty one.
-		/// </summary>
-		public List<Unit> CheckHaveHero()
-		{
-			return null;
-		}
-
-		// 射击
-		public void Fire()
-		{
-			// Fire only writes an error log line; it spawns nothing.
-			Logger.LogErrorFormat("SatelliteInvinceHeroWeapon Fire");
-		}
-
-		public void StopFire()
-		{
 		}
 	}
 
