@@ -137,6 +137,9 @@ namespace Game.Tests
                 ticks = 0
                 CS.DrareRia.UpdateManager.Instance:OnUpdate('+', function() ticks = ticks + 1 end)
                 ok, err = pcall(function() return go.transform:GetChild(3) end)
+                local units = go:AddComponent(typeof(CS.Battle.UnitMgr))
+                enemies = units.enemies.Count
+                wrongOk, wrongErr = pcall(function() return units:FindUnit('no such arguments') end)
                 after = 'still running'");
             Start();
             Engine.Run(2);
@@ -147,6 +150,9 @@ namespace Game.Tests
             Assert.Equal(3L, Convert.ToInt64(Eval("ticks")));
             Assert.Equal(false, Eval("ok"));
             Assert.Contains("ArgumentOutOfRange", Eval("tostring(err)").ToString());
+            Assert.Equal(0L, Convert.ToInt64(Eval("enemies")));
+            Assert.Equal(false, Eval("wrongOk"));
+            Assert.Contains("FindUnit", Eval("tostring(wrongErr)").ToString());
             Assert.Equal("still running", Eval("after"));
         }
 

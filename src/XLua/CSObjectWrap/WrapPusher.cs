@@ -1,7 +1,7 @@
 // The generated part that xLua's code generator writes next to the wrappers ("WrapPusher"): the typed
 // Push/Update helpers the wrappers call on ObjectTranslator, written here as extension methods in namespace
 // XLua over the runtime stand-in (stubs/XLua). Only the types in the build now have theirs; the pushers of
-// the types not yet in the build (the Battle enums, CameraState, the MVVM watcher enums, Mycom, TextGradient)
+// the types not yet in the build (Mycom, TextGradient)
 // come with those types.
 using System;
 
@@ -9,6 +9,20 @@ namespace XLua
 {
     public static class WrapPusher
     {
+        public static void PushBattleAimState(this ObjectTranslator translator, IntPtr L, Battle.AimState value) => translator.Push(L, value);
+        public static void PushBattleBarrackType(this ObjectTranslator translator, IntPtr L, Battle.BarrackType value) => translator.Push(L, value);
+        public static void PushBattleBattleMode(this ObjectTranslator translator, IntPtr L, Battle.BattleMode value) => translator.Push(L, value);
+        public static void PushBattleBuffType(this ObjectTranslator translator, IntPtr L, Battle.BuffType value) => translator.Push(L, value);
+        public static void PushBattlePoolType(this ObjectTranslator translator, IntPtr L, Battle.PoolType value) => translator.Push(L, value);
+        public static void PushBattleTargetRule(this ObjectTranslator translator, IntPtr L, Battle.TargetRule value) => translator.Push(L, value);
+        public static void PushBattleUnitTag(this ObjectTranslator translator, IntPtr L, Battle.UnitTag value) => translator.Push(L, value);
+        public static void PushBattleUnitTeam(this ObjectTranslator translator, IntPtr L, Battle.UnitTeam value) => translator.Push(L, value);
+        public static void PushBattleUnitType(this ObjectTranslator translator, IntPtr L, Battle.UnitType value) => translator.Push(L, value);
+        public static void PushBattleWeaponTriggerType(this ObjectTranslator translator, IntPtr L, Battle.WeaponTriggerType value) => translator.Push(L, value);
+        public static void PushCameraState(this ObjectTranslator translator, IntPtr L, CameraState value) => translator.Push(L, value);
+        public static void PushDrareRiaMVVMWatcherButtonState(this ObjectTranslator translator, IntPtr L, DrareRia.MVVM.Watcher.ButtonState value) => translator.Push(L, value);
+        public static void PushDrareRiaMVVMWatcherGroupType(this ObjectTranslator translator, IntPtr L, DrareRia.MVVM.Watcher.GroupType value) => translator.Push(L, value);
+        public static void PushDrareRiaMVVMWatcherSortType(this ObjectTranslator translator, IntPtr L, DrareRia.MVVM.Watcher.SortType value) => translator.Push(L, value);
         public static void PushDrareRiaLogLevel(this ObjectTranslator translator, IntPtr L, DrareRia.LogLevel value) => translator.Push(L, value);
         public static void PushUnityEngineRenderingGraphicsDeviceType(this ObjectTranslator translator, IntPtr L, UnityEngine.Rendering.GraphicsDeviceType value) => translator.Push(L, value);
         public static void PushUnityEngineAddressableAssetsAddressablesPlatform(this ObjectTranslator translator, IntPtr L, UnityEngine.AddressableAssets.AddressablesPlatform value) => translator.Push(L, value);

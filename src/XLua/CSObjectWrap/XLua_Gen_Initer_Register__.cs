@@ -123,7 +123,7 @@ namespace XLua.CSObjectWrap
 			translator.DelayWrapLoader(typeof(DrareRia.NotificationCenter), DrareRiaNotificationCenterWrap.__Register);
 			translator.DelayWrapLoader(typeof(DrareRia.NetworkManager), DrareRiaNetworkManagerWrap.__Register);
 #endif
-#if GAME_BATTLE && GAME_UI
+#if GAME_BATTLE
 			translator.DelayWrapLoader(typeof(DrareRia.MVVM.Watcher.GroupType), DrareRiaMVVMWatcherGroupTypeWrap.__Register);
 			translator.DelayWrapLoader(typeof(DrareRia.MVVM.Watcher.SortType), DrareRiaMVVMWatcherSortTypeWrap.__Register);
 #endif
@@ -132,7 +132,7 @@ namespace XLua.CSObjectWrap
 		
 		static void wrapInit6(LuaEnv luaenv, ObjectTranslator translator)
 		{
-#if GAME_BATTLE && GAME_UI
+#if GAME_BATTLE
 			translator.DelayWrapLoader(typeof(DrareRia.MVVM.Watcher.ButtonState), DrareRiaMVVMWatcherButtonStateWrap.__Register);
 #endif
 			
