@@ -1,0 +1,172 @@
+-- The battle scene, as the game's scene file and prefabs would hold it: the objects that the
+-- battle finds by name, the battle root (UnitMgr, BattleAgent, Spawner, EzPool), and the unit
+-- templates registered as assets under the names the tables give.
+local CS, B, UE = CS, CS.Battle, CS.UnityEngine
+local V3, GameObject = UE.Vector3, UE.GameObject
+local M = { templates = {} }
+
+local function add(go, t) return go:AddComponent(typeof(t)) end
+
+local function child(parent, name, pos)
+    local go = GameObject(name)
+    go.transform:SetParent(parent.transform, false)
+    go.transform.localPosition = pos or V3.zero
+    return go
+end
+M.child = child
+
+-- An animation clip of the given length; events = { {name, time}, ... }.
+local function clip(name, length, loop, events)
+    local c = UE.AnimationClip()
+    c.name, c.length, c.isLooping = name, length, loop or false
+    for _, e in ipairs(events or {}) do
+        local ev = UE.AnimationEvent()
+        ev.functionName, ev.time = e[1], e[2]
+        c:AddEvent(ev)
+    end
+    return c
+end
+
+-- A template: an inactive root with Unit, Attr, Health, a collider, an agent, an animancer with
+-- its clips, the behaviour, and one weapon child (WeaponAttr + weapon) per entry of opts.weapons.
+function M.unit(name, opts)
+    local go = GameObject(name)
+    go:SetActive(false)
+    local unit = add(go, B.Unit)
+    unit.unitTag = opts.tag
+    local attr = add(go, B.Attr)
+    attr.unitType, attr.id, attr.damage, attr.pos = opts.unitType or 0, opts.id or 0, opts.damage or 10, opts.pos or -1
+    add(go, B.Health)
+    add(go, B.DropItem)
+    local box = add(go, UE.BoxCollider)
+    box.center, box.size = V3(0, 1, 0), V3(1, 2, 1)
+    if opts.agent ~= false then add(go, UE.AI.NavMeshAgent) end
+    local anim = add(go, CS.Animancer.NamedAnimancerComponent)
+    anim.animations = opts.clips or { clip('stand', 1, true), clip('run', 1, true), clip('attack', 0.5) }
+    local behaviour = add(go, opts.behaviour)
+    for i, w in ipairs(opts.weapons or {}) do
+        local wgo = child(go, 'weapon' .. i, V3(0, 1, 0))
+        local pitch = child(wgo, 'Pitch')
+        local muzzle = child(pitch, 'muzzle', V3(0, 0, 0.5))
+        local wa = add(wgo, w.attr or B.WeaponAttr)
+        wa.initDamage, wa.initRange, wa.initFireRate = w.damage or 10, w.range or 10, w.fireRate or 0.5
+        wa.initMaxAmmo, wa.initReloadTime, wa.initAimRotateSpeed = w.ammo or 5, 1, 3600
+        wa.initBulletSpeed, wa.initExploseRange, wa.initDuration = w.bulletSpeed or 30, w.explose or 0, w.duration or 1
+        local weapon = add(wgo, w.class)
+        weapon.targetTag, weapon.targetRule, weapon.aimDir = w.targetTag or 3, w.rule or 1, w.aimDir or 5
+        weapon.fireActionTime = w.fireActionTime or 0
+        if w.class == B.MeleeWeapon then weapon.aimDir = 0.5 end
+        pcall(function() weapon.towerGun, weapon.outters = pitch.transform, { muzzle.transform } end)
+        for k, v in pairs(w.fields or {}) do weapon[k] = v end
+    end
+    for t, fields in pairs(opts.extra or {}) do
+        local c = add(go, t)
+        for k, v in pairs(fields) do c[k] = v end
+    end
+    for k, v in pairs(opts.fields or {}) do attr[k] = v end
+    CS.UnityEngine.AddressableAssets.Addressables.Register(name, go)
+    M.templates[name] = go
+    return go
+end
+M.clip = clip
+
+-- A pooled effect or number template that returns itself to the pool after `time` seconds.
+local function effect(name, ui)
+    local go = GameObject(name)
+    go:SetActive(false)
+    if ui then
+        add(go, UE.RectTransform)
+        add(go, UE.CanvasRenderer)
+        add(go, UE.UI.Text)
+    end
+    add(go, B.AutoDespawn).time = 1
+    CS.UnityEngine.AddressableAssets.Addressables.Register(name, go)
+end
+M.effect = effect
+
+function M.build()
+    -- Objects the battle finds by name.
+    local rig = GameObject('CameraRig')
+    local pivot = child(rig, 'Pivot')
+    local cam = child(pivot, 'Main Camera', V3(0, 30, -30))
+    cam.tag = 'MainCamera'
+    local camera = add(cam, UE.Camera)
+    cam.transform:LookAt(V3.zero)
+    add(cam, B.CameraController)
+    local ui = GameObject('UI')
+    local uiCamera = add(child(ui, 'UICamera'), UE.Camera)
+    local canvas = add(GameObject('Canvas'), UE.Canvas)
+    canvas.worldCamera = uiCamera
+    local uiPool = child(canvas.gameObject, 'uiPool')
+    uiPool = add(uiPool, UE.RectTransform)
+    local spawner = GameObject('Spawner')
+    child(spawner, 'point1', V3(-4, 0, 20)):AddComponent(typeof(B.SpawnerPoint))
+    child(spawner, 'point2', V3(4, 0, 20)):AddComponent(typeof(B.SpawnerPoint))
+    child(GameObject('Spawner2'), 'fixed1', V3(0, 0, 25)):AddComponent(typeof(B.SpawnerPoint))
+    GameObject('grids')
+    GameObject('egrids').transform.position = V3(0, 0, 40)
+
+    -- The battle root: each part finds the others on it in Start.
+    local root = GameObject('Battle')
+    M.units, M.agent, M.spawner = add(root, B.UnitMgr), add(root, B.BattleAgent), add(root, B.Spawner)
+    M.pool = add(root, B.EzPool)
+    -- A device of high quality: no nodes hidden, the caps from the tables.
+    M.pool.enableHideNode = false
+    B.EzPool.SetSpawnLimit(CS.table.Config.Instance:GetCommon().EffectLimit)
+    M.agent.uiPool = uiPool
+    M.camera = camera
+
+    -- Templates under the names the tables give.
+    effect('bloodnum', true)
+    effect('healthnum', true)
+    effect('towerbullet1')
+    for _, n in ipairs({ 'portal1', 'birth1', 'enemy1_die', 'soldier1_die' }) do effect(n) end
+    M.unit('enemy1', {
+        tag = 2, behaviour = B.EnemyMeleeBehavior,
+        clips = { clip('stand', 1, true), clip('run', 1, true), clip('attack', 0.6) },
+        weapons = { { class = B.MeleeWeapon, range = 3, fireRate = 1, targetTag = 2 + 64, fireActionTime = 0.3 } },
+    })
+    M.unit('tower1101', {
+        tag = 2 + 64, unitType = 3, id = 11, damage = 40, pos = 0, agent = false, behaviour = B.TowerFireBehavior,
+        weapons = { { class = B.RangeWeapon, range = 15, fireRate = 0.4, fields = { bulletTypeStr = 'Line' } } },
+    })
+    M.unit('soldier1', {
+        tag = 2 + 8, id = 1, behaviour = B.TowerFireBehavior,
+        weapons = { { class = B.RangeWeapon, range = 10, fireRate = 1 } },
+    })
+    B.EzPool.AddPool(B.PoolInfo('soldier1', M.templates.soldier1, 0, false))
+    M.unit('barrack1', {
+        tag = 2 + 64, unitType = 2, id = 1101, pos = 1, agent = false, behaviour = B.TowerSpawnSoldierBehavior,
+        extra = { [B.Barrack] = { summonCount = 2, summonRebirthSpeed = 1 } }, fields = { towerLevel = 1, towerStage = 1 },
+    })
+    -- Runs fn once, on the next frame.
+function M.nextFrame(fn)
+    local done = false
+    CS.DrareRia.UpdateManager.Instance:OnUpdate('+', function()
+        if not done then done = true fn() end
+    end)
+end
+
+return M
+end
+
+-- A unit from its template at pos with hp, added to a side (1 enemy, 2 friend).
+function M.place(name, pos, team, hp)
+    local go = UE.Object.Instantiate(M.templates[name])
+    go.transform.position = pos
+    go:SetActive(true)
+    local unit = go:GetComponent(typeof(B.Unit))
+    go:GetComponent(typeof(B.Health)):SetHealth(hp or 1000)
+    if team == 1 then M.units:AddEnemy(unit) else M.units:AddFriend(unit) end
+    return unit
+end
+
+-- Runs fn once, on the next frame.
+function M.nextFrame(fn)
+    local done = false
+    CS.DrareRia.UpdateManager.Instance:OnUpdate('+', function()
+        if not done then done = true fn() end
+    end)
+end
+
+return M
