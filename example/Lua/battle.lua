@@ -17,10 +17,11 @@ agent:SpawnEnemyEvent('+', function(id)
 end)
 agent:AddGoldEvent('+', function(gold) Debug.Log(string.format('%.2f s: +%g gold', UE.Time.time, gold)) end)
 agent:GameOverEvent('+', function(win)
-    local dealt = 0
+    local dealt = {}
     local e = agent.friendDamages:GetEnumerator()
-    while e:MoveNext() do dealt = dealt + e.Current.Value end
-    Debug.Log(string.format('%.2f s: game over, %s; friends dealt %g damage', UE.Time.time, win and 'won' or 'lost', dealt))
+    while e:MoveNext() do dealt[#dealt + 1] = string.format('%d: %g', e.Current.Key, e.Current.Value) end
+    Debug.Log(string.format('%.2f s: game over, %s; damage dealt by friend id: %s', UE.Time.time,
+        win and 'won' or 'lost', table.concat(dealt, ', ')))
     UE.Application.Quit()
 end)
 

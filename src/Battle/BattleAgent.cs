@@ -651,11 +651,10 @@ namespace Battle
                 id += 2000;
             }
 
-            // If the id is new, v stays equal to damage; TryGetValue sets v to zero when it fails,
-            // so v is reassigned here in both branches.
-            if (dic.TryGetValue(id, out v))
+            // If the id is new, v stays equal to damage; otherwise the earlier total is added.
+            if (dic.TryGetValue(id, out var total))
             {
-                v += damage;
+                v += total;
             }
 
             dic[id] = v;

@@ -61,7 +61,8 @@ namespace UnityEngine
             var map = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
             var root = GameObject.CopyHierarchy(source, map);
             root.name = source.name + "(Clone)";
-            foreach (var pair in map)
+            // A copy of the list: copying fields adds the plain objects they hold to the map.
+            foreach (var pair in new List<KeyValuePair<object, object>>(map))
                 if (pair.Value is Component c)
                     Instantiator.CopyFields(pair.Key, c, map);
             var t = root.transform;

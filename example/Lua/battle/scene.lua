@@ -58,6 +58,7 @@ function M.unit(name, opts)
         if w.class == B.MeleeWeapon then weapon.aimDir = 0.5 end
         pcall(function() weapon.towerGun, weapon.outters = pitch.transform, { muzzle.transform } end)
         for k, v in pairs(w.fields or {}) do weapon[k] = v end
+        if w.shake then add(wgo, B.CameraShakeTrigger).shakeParams = CS.CameraShake.BounceShake.Params() end
     end
     for t, fields in pairs(opts.extra or {}) do
         local c = add(go, t)
@@ -93,6 +94,7 @@ function M.build()
     local camera = add(cam, UE.Camera)
     cam.transform:LookAt(V3.zero)
     add(cam, B.CameraController)
+    add(cam, CS.CameraShake.CameraShaker)
     local ui = GameObject('UI')
     local uiCamera = add(child(ui, 'UICamera'), UE.Camera)
     local canvas = add(GameObject('Canvas'), UE.Canvas)
@@ -128,7 +130,12 @@ function M.build()
     })
     M.unit('tower1101', {
         tag = 2 + 64, unitType = 3, id = 11, damage = 40, pos = 0, agent = false, behaviour = B.TowerFireBehavior,
-        weapons = { { class = B.RangeWeapon, range = 15, fireRate = 0.4, fields = { bulletTypeStr = 'Line' } } },
+        weapons = { { class = B.RangeWeapon, range = 15, fireRate = 0.4, shake = true, fields = { bulletTypeStr = 'Line' } } },
+    })
+    -- A walking bomb: its attack clip's OnKillSelf event blows it up.
+    M.unit('bomber', {
+        tag = 2, damage = 50, behaviour = B.KillSelfBehavior, fields = { die = 'enemy1_die' },
+        clips = { clip('stand', 1, true), clip('run', 1, true), clip('attack', 0.5, false, { { 'OnKillSelf', 0.3 } }) },
     })
     M.unit('soldier1', {
         tag = 2 + 8, id = 1, behaviour = B.TowerFireBehavior,
