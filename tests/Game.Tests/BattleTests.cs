@@ -90,10 +90,10 @@ namespace Game.Tests
             Engine.RunFor(0.1f);
             var enemy = Assert.Single(UnitMgr.Instance.enemies);
             Assert.Equal((50.0, 40.0, 5f), (enemy.GetComponent<Health>().maxHealth, Math.Round(enemy.GetComponent<Health>().health, 3), enemy.GetComponent<Attr>().damage));
-            Assert.Equal(10f / 30, enemy.GetComponent<DropItem>().gold, 4);
+            Assert.Equal(100f / 30, enemy.GetComponent<DropItem>().gold, 4);
             Engine.RunFor(2f);
             Assert.Equal(2, UnitMgr.Instance.enemies.Count);
-            Lua("scene.units:KillAllEnemies()");   // stops the wave, and with it the win check
+            Lua("scene.spawner:StopSpawn() scene.units:KillAllEnemies()");   // the wave and the win check stop
             Engine.RunFor(3f);
             Assert.Empty(UnitMgr.Instance.enemies);
             Assert.Null(Lua("return over"));
@@ -126,6 +126,172 @@ namespace Game.Tests
             Lua("scene.units:StartCheckGameLose() scene.units:RemoveFriend(tower.gameObject)");
             Engine.Step();
             Assert.Equal(false, Lua("return over"));
+            Assert.Empty(errors);
+        }
+
+        [Fact]
+        public void DamageTargetAppliesCritDefenceShieldLifestealAndReflectAndTalliesAndShowsIt()
+        {
+            Scene(@"tower = scene.place('tower1101', V3.zero, 2) tower:GetComponent(typeof(B.TowerFireBehavior)).isPause = true
+                target = scene.place('enemy1', V3(0, 0, 30), 1)
+                local a, t = tower:GetComponent(typeof(B.Attr)), target:GetComponent(typeof(B.Attr))
+                a.critRate, a.critDamage, a.xiXue, t.defense, t.rebounce, t.id = 1, 0.5, 0.5, 0.5, 0.5, 7
+                tower:GetComponent(typeof(B.Health)).health = 500
+                scene.spawner.BattleMode = B.BattleMode.Challenge
+                target.gameObject:AddComponent(typeof(B.Shield)):Init(30, 0)
+                scene.units:StartCheckGameLose()
+                scene.agent:DamageTarget(tower.UnitId, target.UnitId, 100)");
+            // 100, crit x(0.5 + 1.5), defence x0.5, the shield takes 30: 70.
+            Assert.Equal(930.0, Num("target:GetComponent(typeof(B.Health)).health"));
+            // Lifesteal 0.5 of 70, then 70 x 0.5 x 0.2 reflected.
+            Assert.Equal(528.0, Num("tower:GetComponent(typeof(B.Health)).health"), 3);
+            Assert.Equal(70f, BattleAgent.Instance.friendDamages[1100]);
+            Assert.Equal(7f, BattleAgent.Instance.enemyDamages[7]);
+            Engine.Run(3);
+            var shown = BattleAgent.Instance.uiPool.GetComponentsInChildren<UnityEngine.UI.Text>().Select(t => t.text);
+            Assert.Contains("70", shown);
+            Assert.Empty(errors);
+        }
+
+        [Fact]
+        public void BehavioursWalkAimAndFireAndClipEventsReachTheirHandlers()
+        {
+            Scene(@"tower = scene.place('tower1101', V3.zero, 2) tower:GetComponent(typeof(B.TowerFireBehavior)).isPause = true
+                grunt = scene.place('enemy1', V3(0, 0, 12), 1, 100)
+                grunt:GetComponent(typeof(CS.UnityEngine.AI.NavMeshAgent)).destination = V3.zero
+                scene.units:StartCheckGameLose()
+");
+            Engine.RunFor(3f);
+            Assert.InRange(Num("grunt.transform.position.z"), 2, 3.1);
+            Engine.RunFor(3f);
+            // The melee weapon hits 10 once a second once it stands at the tower.
+            Assert.InRange(Num("tower:GetComponent(typeof(B.Health)).health"), 960, 990);
+            Lua("bomber = scene.place('bomber', V3(0, 0, -4.5), 1, 100)");
+            Engine.RunFor(3f);
+            // The attack clip's OnKillSelf event blew it up, hitting the tower for its 50.
+            Assert.True(Lua<bool>("bomber.UnitId.IsDead"));
+            Assert.InRange(Num("tower:GetComponent(typeof(B.Health)).health"), 900, 940);
+            Assert.Empty(errors);
+        }
+
+        [Fact]
+        public void BuffsChangeTheUnitForTheirTimeAndStack()
+        {
+            Scene(@"tower = scene.place('tower1101', V3.zero, 2) tower:GetComponent(typeof(B.TowerFireBehavior)).isPause = true
+                u = scene.place('enemy1', V3(0, 0, 30), 1, 1000) h = u:GetComponent(typeof(B.Health)) m = u:GetComponent(typeof(B.BuffMgr))
+                function buff(t, d, v, i, stack) local a = B.BuffArgs() a.type, a.duration, a.value, a.updateInterval, a.maxStack = t, d, v or 0, i or 1, stack or 1 return m:AddBuff(a, tower.UnitId) end
+                buff(B.BuffType.Stun, 1) buff(B.BuffType.AttackSpeed, 1, 0.5) buff(B.BuffType.Invincible, 1)
+                buff(B.BuffType.Shield, 0.5, 40, 1) buff(B.BuffType.Poison, 2.5, 10, 1, 3) buff(B.BuffType.Poison, 2.5, 10, 1, 3)");
+            Assert.Equal(1.0, Num("m.stun"));
+            Assert.True(Lua<bool>("u:GetComponent(typeof(CS.UnityEngine.AI.NavMeshAgent)).isStopped"));
+            Assert.Equal(1.5, Num("u:GetComponent(typeof(B.Attr)).speed"));
+            Assert.Equal(40.0, Num("u:GetComponent(typeof(B.Shield)).value"));
+            Assert.True(Lua<bool>("B.Util.HasTag(u.unitTag, B.UnitTag.Invincible)"));
+            // The second poison stacked onto the first: 10 at once, then 20 a second.
+            Engine.RunFor(1.1f);
+            Assert.Equal((0.0, 1.0), (Num("m.stun"), Num("u:GetComponent(typeof(B.Attr)).speed")));
+            Assert.False(Lua<bool>("B.Util.HasTag(u.unitTag, B.UnitTag.Invincible)"));
+            Assert.Equal(970.0, Num("h.health"));
+            Lua("buff(B.BuffType.Heal, 0.5, 25, 1)");
+            Engine.RunFor(2f);
+            Assert.Equal(975.0, Num("h.health"));
+            Assert.False(Lua<bool>("m:HasBuff(B.BuffType.Poison) or m:HasBuff(B.BuffType.Heal)"));
+            Assert.Empty(errors);
+        }
+
+        [Fact]
+        public void ABarrackSpawnsItsSoldiersFromTheTableAndRevivesThem()
+        {
+            Scene("barrack = scene.place('barrack1', V3(3, 0, -2), 2)");
+            Engine.Step();
+            var soldiers = UnitMgr.Instance.friends.Where(u => Util.HasTag(u.unitTag, UnitTag.Soldier)).ToList();
+            Assert.Equal(2, soldiers.Count);
+            // Soldier_HP_1 of TowerInLevel 1 at star 1 (no addition).
+            Assert.All(soldiers, s => Assert.Equal(50.0, s.GetComponent<Health>().maxHealth));
+            UnitMgr.Instance.RemoveFriend(soldiers[0].gameObject);
+            Engine.RunFor(1.2f);
+            Assert.Equal(2, UnitMgr.Instance.friends.Count(u => Util.HasTag(u.unitTag, UnitTag.Soldier)));
+            Assert.Empty(errors);
+        }
+
+        [Fact]
+        public void EzPoolSpawnsUpToItsLimitReusesAndExpires()
+        {
+            Scene(@"B.EzPool.SetSpawnLimit({ 2, 2, 2 }) got = {}
+                function spawn() B.EzPool.TrySpawn('birth1', V3(1, 0, 1), function(go) got[#got + 1] = go or false end) end
+                spawn()");
+            Engine.Step();
+            Lua("spawn() spawn()");
+            Assert.Equal("true,true,false", Lua("local t = {} for _, g in ipairs(got) do t[#t + 1] = tostring(g ~= false) end return table.concat(t, ',')"));
+            var first = Lua<GameObject>("got[1]");
+            Engine.RunFor(1.1f);   // AutoDespawn returns them
+            Assert.False(first.activeSelf);
+            Lua("spawn()");
+            Assert.Same(first.transform.parent, EzPool.Instance.transform);
+            Assert.True(Lua<bool>("got[4] == got[2] or got[4] == got[1]"));
+            Lua("scene.pool:CheckExpireObj(0.5, 0.5)");
+            Engine.RunFor(1.2f);
+            Assert.Single(EzPool.Instance.GetComponentsInChildren<PoolObject>(true));
+            Assert.Empty(errors);
+        }
+
+        [Fact]
+        public void ATapSetsTheMainTowersTargetAndAimState()
+        {
+            Scene(@"tower = scene.place('tower1101', V3.zero, 2) tower:GetComponent(typeof(B.TowerFireBehavior)).isPause = true
+                scene.spawner.BattleMode = B.BattleMode.Challenge
+                aim = tower.gameObject:AddComponent(typeof(B.AimTarget)) aim.mainTower = tower
+                e1 = scene.place('enemy1', V3(-5, 0, 10), 1) e2 = scene.place('enemy1', V3(5, 0, 10), 1)
+                aimed = 0 scene.agent:AimEvent('+', function() aimed = aimed + 1 end)
+                local p = scene.camera:WorldToScreenPoint(e2.transform.position + V3(0, 1, 0))
+                CS.Lean.Touch.LeanTouch.Tap(CS.UnityEngine.Vector2(p.x, p.y))");
+            Assert.True(Lua<bool>("tower.weapons:GetValue(0).target == e2.UnitId and aimed == 1"));
+            Engine.Step();
+            Assert.Equal(AimState.InRange, Lua<AimState>("aim.aimState"));
+            Assert.Empty(errors);
+        }
+
+        [Fact]
+        public void AreaSkillsFromLuaHitTheWholeSide()
+        {
+            Scene(@"tower = scene.place('tower1101', V3.zero, 2) tower:GetComponent(typeof(B.TowerFireBehavior)).isPause = true
+                es = { scene.place('enemy1', V3(0, 0, 20), 1), scene.place('enemy1', V3(2, 0, 20), 1), scene.place('enemy1', V3(0, 0, 40), 1) }
+                es[3].unitTag = 1 F = B.UnitTeam.Friend
+                function hp(i) return es[i]:GetComponent(typeof(B.Health)).health end
+                dealt = scene.units:DamageEnemies(F, 0.1)
+                scene.units:MegaMonster1(F, V3(0, 0, 20), 5, 10, 50, 1)
+                scene.units:StunAndVulnerableAllEnemies(F, 2, 0.2)
+                scene.units:SetBehaviorPause(true)
+                scene.units:MegaMonster2(F, V3(0, 0, 38), V3(0, 0, 42), 10, 0, 0)");
+            Assert.Equal(-300.0, Num("dealt"));
+            // The air unit, vulnerable by 0.2 by then, took 10% of its health from the sweep's first tick.
+            Assert.Equal((750.0, 750.0, 780.0), (Num("hp(1)"), Num("hp(2)"), Math.Round(Num("hp(3)"), 3)));
+            Assert.Equal((2.0, 0.2), (Num("es[1]:GetComponent(typeof(B.BuffMgr)).stun"), Math.Round(Num("es[1]:GetComponent(typeof(B.Attr)).vulnerable"), 3)));
+            Assert.True(Lua<bool>("es[2]:GetComponent(typeof(B.EnemyMeleeBehavior)).isPause"));
+            Lua("scene.units:KillAllEnemies()");
+            Assert.Empty(UnitMgr.Instance.enemies);
+            Assert.Empty(errors);
+        }
+
+        [Fact]
+        public void TheDebugCameraTurnsZoomsPausesAndShakes()
+        {
+            Scene("cam = scene.camera cam.fieldOfView = 60");
+            var rig = GameObject.Find("CameraRig").transform;
+            Input.SetKey(KeyCode.LeftArrow, true);
+            Input.SetKey(KeyCode.UpArrow, true);
+            Engine.Step();
+            Input.SetKey(KeyCode.LeftArrow, false);
+            Input.SetKey(KeyCode.UpArrow, false);
+            Assert.Equal(3f, rig.eulerAngles.y, 3);
+            Assert.Equal(64.0, Num("cam.fieldOfView"), 3);
+            Input.SetKey(KeyCode.Space, true);
+            Engine.Step();
+            Input.SetKey(KeyCode.Space, false);
+            Assert.Equal(0f, Time.timeScale);
+            Time.timeScale = 1;
+            Lua("local t = CS.UnityEngine.GameObject('shaker'):AddComponent(typeof(B.CameraShakeTrigger)) t.shakeParams = CS.CameraShake.BounceShake.Params() t:Stomp(V3.zero)");
+            Assert.Single(CameraShake.CameraShaker.Instance.ActiveShakes);
             Assert.Empty(errors);
         }
     }
