@@ -294,5 +294,28 @@ namespace Game.Tests
             Assert.Single(CameraShake.CameraShaker.Instance.ActiveShakes);
             Assert.Empty(errors);
         }
+
+        [Fact]
+        public void WeaponsOfEachKindHitTheirTarget()
+        {
+            Scene(@"scene.units:StartCheckGameLose() scene.spawner.BattleMode = B.BattleMode.Challenge
+                guns = { { 'Homing', B.RangeWeapon, { bulletTypeStr = 'Homing' }, 8 }, { 'Missile', B.RangeWeapon, { bulletTypeStr = 'Missile' } },
+                    { 'Ray', B.RayWeapon, { bullet = 'ray1' } } }
+                hits = {}
+                for i, g in ipairs(guns) do
+                    local x = i * 40
+                    scene.unit('gun' .. g[1], { tag = 64, agent = false, damage = 20, behaviour = B.TowerFireBehavior,
+                        weapons = { { class = g[2], range = 12, fireRate = 0.5, targetTag = 2, bulletSpeed = g[4], fields = g[3] } } })
+                    scene.place('gun' .. g[1], V3(x, 0, 0), 2)
+                    hits[g[1]] = scene.place('enemy1', V3(x, 0, 8), 1, 1000)
+                    hits[g[1]]:GetComponent(typeof(B.EnemyMeleeBehavior)).isPause = true
+                end");
+            Engine.RunFor(6f);
+            foreach (var kind in new[] { "Homing", "Missile", "Ray" })
+                Assert.True(Num($"hits.{kind}:GetComponent(typeof(B.Health)).health") < 1000, kind);
+            Assert.NotEmpty(EzPool.Instance.GetComponentsInChildren<HomingProjectile>(true));
+            Assert.NotEmpty(EzPool.Instance.GetComponentsInChildren<MissileProjectile>(true));
+            Assert.Empty(errors);
+        }
     }
 }
