@@ -83,7 +83,7 @@ public class QCSDKManager : MonoBehaviour
         Debug.Log("QC Request:" + request + " Result:" + result + " JsonParams:" + jsonParams);
         switch (request)
         {
-            case QCSDKPucConst.RequestLogin:
+            case QCSDKPucConst.FuncLogin:
                 {
                     if (result == QCSDKPucConst.ResultSuccess)
                     {

@@ -1,10 +1,5 @@
-using GameEngine.Util;
-using QCSDK;
 using UnityEngine;
-using Channel = GameDefine.Channel;
 
-namespace GameMain
-{
     /// <summary>
     /// Function ids, JSON keys, request codes and result codes shared with the native login and
     /// payment SDK bridge; both sides must agree on every value.
@@ -96,4 +91,3 @@ namespace GameMain
         public static int ResultCancelled = -1;
         public static int ResultFailed = -2;
     }
-}
