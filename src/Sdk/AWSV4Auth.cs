@@ -119,10 +119,9 @@ namespace Sdk
 
         private string buildAuthorizationString(string strSignature)
         {
-            // The credential scope date here comes from the UTC clock, while the string to sign
-            // and signing key use currentDate; the two must be the same day for the server to
-            // match.
-            return this.HMACAlgorithm + " " + "Credential=" + this.accessKeyID + "/" + getDate() + "/" + this.regionName + "/" + this.serviceName + "/" + this.aws4Request + ", " + "SignedHeaders=" + this.strSignedHeader + ", " + "Signature=" + strSignature;
+            // The credential scope date is currentDate, the date of the string to sign and the
+            // signing key, so the server rebuilds the same scope.
+            return this.HMACAlgorithm + " " + "Credential=" + this.accessKeyID + "/" + this.currentDate + "/" + this.regionName + "/" + this.serviceName + "/" + this.aws4Request + ", " + "SignedHeaders=" + this.strSignedHeader + ", " + "Signature=" + strSignature;
         }
 
         /// <summary>
