@@ -1,0 +1,59 @@
+-- The services as the game's Lua reaches them (entry module `services`): a socket to the local game
+-- server stand-in, the store, a local notification, an object kept through OSS, the QC SDK bridge.
+-- Quits once the socket has echoed and closed.
+local Debug = CS.UnityEngine.Debug
+
+-- Sockets: NetworkManager hands connect, data and disconnect events to one Lua function.
+local server = CS.GameServer.LocalGameServer(0)
+local net = CS.UnityEngine.GameObject("Network"):AddComponent(typeof(CS.DrareRia.NetworkManager))
+local port = server.Port > 32767 and server.Port - 65536 or server.Port -- Connect takes a short
+net.LuaDispatch = function(...)
+    local v = ...
+    if select('#', ...) == 0 then
+        Debug.Log("socket: reuse failed")
+    elseif v == true then
+        Debug.Log("socket: connected to 127.0.0.1:" .. server.Port)
+        net:Send("ping")
+    elseif v == false then
+        Debug.Log("socket: disconnected")
+        server:Dispose()
+        CS.UnityEngine.Application.Quit()
+    else
+        Debug.Log("socket: received '" .. v .. "'")
+        net:Disconnect()
+    end
+end
+net:Connect("127.0.0.1", port)
+
+-- Store: prices come from the local store; every purchase is answered unpaid.
+CS.UnityEngine.Purchasing.LocalStore.SetPrice("gem_60", "¥6.00")
+local iap = CS.UnityEngine.GameObject("Iap"):AddComponent(typeof(CS.DrareRia.UnityIapManager))
+iap:Initialize({ gem_60 = 0 }, false) -- product id -> ProductType (0: consumable)
+iap:GetProductAsync("gem_60", function(product)
+    Debug.Log("store: gem_60 costs " .. product.metadata.localizedPriceString)
+    iap:PurchaseProduct("gem_60", "order-1", function(store, p, err)
+        Debug.Log("store: purchase of " .. p.definition.id .. " -> " .. tostring(err))
+    end)
+end)
+
+-- Notifications: scheduled in memory and saved with DefaultSerializer.
+local center = CS.UnityEngine.GameObject("Notifications"):AddComponent(typeof(CS.DrareRia.NotificationCenter))
+local manager = center.NotificationManager
+manager:Initialize(CS.NotificationSamples.DefaultSerializer(CS.UnityEngine.Application.persistentDataPath .. "/notifications.bin"))
+local n = manager:CreateNotification()
+n.Title = "Energy full"
+n.Body = "Come back and play"
+n.DeliveryTime = CS.System.DateTime.Now:AddHours(2)
+manager:ScheduleNotification(n)
+Debug.Log("notifications: " .. manager.PendingNotifications.Count .. " pending, id " .. n.Id)
+
+-- OSS: an object kept in the local folder.
+local oss = CS.Aliyun.OSS.OssClient("oss-local.example", "key id", "secret")
+if not oss:DoesBucketExist("example-saves") then oss:CreateBucket("example-saves") end
+oss:PutObject("example-saves", "slot/1.json", CS.System.IO.MemoryStream(CS.System.Text.Encoding.UTF8:GetBytes('{"level":3}')))
+local object = oss:GetObject("example-saves", "slot/1.json")
+Debug.Log("oss: slot/1.json = " .. CS.System.IO.StreamReader(object.Content):ReadToEnd())
+
+-- QC SDK: the SDK flag is off in the code, so Init and login do nothing.
+CS.QCSDKManager.Init()
+Debug.Log("qc sdk: enabled = " .. tostring(CS.QCSDKManager.SDKEnable()))
