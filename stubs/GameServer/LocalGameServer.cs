@@ -39,7 +39,11 @@ namespace GameServer
         {
             lock (gate)
             {
-                foreach (var c in clients) c.Send(data);
+                foreach (var c in clients)
+                {
+                    try { c.Send(data); }
+                    catch (SocketException) { /* the client has gone; its reader drops it */ }
+                }
             }
         }
 
