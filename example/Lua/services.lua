@@ -41,6 +41,7 @@ local center = CS.UnityEngine.GameObject("Notifications"):AddComponent(typeof(CS
 local manager = center.NotificationManager
 manager:Initialize(CS.NotificationSamples.DefaultSerializer(CS.UnityEngine.Application.persistentDataPath .. "/notifications.bin"))
 local n = manager:CreateNotification()
+n.Id = 1 -- the same id each run: the saved one is replaced
 n.Title = "Energy full"
 n.Body = "Come back and play"
 n.DeliveryTime = CS.System.DateTime.Now:AddHours(2)
@@ -57,3 +58,11 @@ Debug.Log("oss: slot/1.json = " .. CS.System.IO.StreamReader(object.Content):Rea
 -- QC SDK: the SDK flag is off in the code, so Init and login do nothing.
 CS.QCSDKManager.Init()
 Debug.Log("qc sdk: enabled = " .. tostring(CS.QCSDKManager.SDKEnable()))
+Debug.Log("qc sdk: login request code " .. CS.QCSDKPucConst.FuncLogin .. ", success " .. CS.QCSDKPucConst.ResultSuccess)
+
+-- myTarget: ad targeting values through the generated CustomParams wrapper.
+local params = CS.Mycom.Target.Unity.Ads.CustomParams()
+params.Gender = CS.Mycom.Target.Unity.Ads.GenderEnum.Female
+params.Age = 30
+params:SetCustomParam("level", "3")
+Debug.Log("mytarget: " .. tostring(params.Gender) .. ", age " .. tostring(params.Age) .. ", level " .. params:GetCustomParam("level"))
