@@ -55,7 +55,7 @@ public class RainbowText : BaseMeshEffect
 {
     private List<UIVertex> vertices = new List<UIVertex>();
 
-    Gradient gradient;
+    UnityEngine.Gradient gradient;
     private float m_moveSpeed;
     private float m_proess = 0;
 
@@ -204,6 +204,6 @@ public class RainbowText : BaseMeshEffect
 [CreateAssetMenu(fileName = "New GradientText Data", menuName = "GradientColorData", order = 1)]
 public class GradientColorData : ScriptableObject
 {
-    public Gradient gradient;
+    public UnityEngine.Gradient gradient;
     public float scrollSpeed = 5.0f;
 }

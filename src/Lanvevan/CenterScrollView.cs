@@ -3,7 +3,7 @@ using System;
 using Com.TheFallenGames.OSA.Core;
 using System.Collections.Generic;
 using Com.TheFallenGames.OSA.DataHelpers;
-using DrareRia.OptimizedScrollView;
+using static DrareRia.OptimizedScrollView;
 
 
 namespace Lanvevan

@@ -97,7 +97,25 @@ namespace UnityEngine
         public bool Play() => clip != null && Start(clip);
         public bool Play(string animation) { var c = GetClip(animation) ?? (clip != null && clip.name == animation ? clip : null); return c != null && Start(c); }
         public void Stop() => playing = null;
-        bool Start(AnimationClip c) { playing = c; time = 0; return true; }
+        readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
+        /// <summary>The clip's state (time and speed used by the next Play), or null when there is no such clip.</summary>
+        public AnimationState this[string name]
+        {
+            get
+            {
+                var c = GetClip(name) ?? (clip != null && clip.name == name ? clip : null);
+                if (c == null) return null;
+                if (!states.TryGetValue(name, out var st) || st.clip != c) states[name] = st = new AnimationState(c);
+                return st;
+            }
+        }
+        bool Start(AnimationClip c)
+        {
+            playing = c;
+            time = states.TryGetValue(c.name, out var st) && st.clip == c ? st.time : 0;
+            return true;
+        }
+        float Speed(AnimationClip c) => states.TryGetValue(c.name, out var st) && st.clip == c ? st.speed : 1;
         public IEnumerator<AnimationClip> GetEnumerator() => clips.GetEnumerator();
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
 
@@ -105,10 +123,25 @@ namespace UnityEngine
         {
             if (playing == null) return;
             float from = time;
-            time += Time.deltaTime;
             var c = playing;
-            c.FireEvents(gameObject, from, time);
-            if (!c.isLooping && time >= c.length && playing == c) playing = null;
+            float speed = Speed(c);
+            time += Time.deltaTime * speed;
+            if (speed >= 0) c.FireEvents(gameObject, from, time);
+            else c.FireEvents(gameObject, time, from);
+            if (states.TryGetValue(c.name, out var st) && st.clip == c) st.time = time;
+            if (!c.isLooping && (speed >= 0 ? time >= c.length : time <= 0) && playing == c) playing = null;
         }
+    }
+
+    /// <summary>A clip's playback state in a legacy Animation.</summary>
+    public sealed class AnimationState
+    {
+        internal AnimationState(AnimationClip clip) { this.clip = clip; }
+        public AnimationClip clip { get; }
+        public string name => clip.name;
+        public float time { get; set; }
+        public float speed { get; set; } = 1;
+        public float length => clip.length;
+        public float normalizedTime { get => length > 0 ? time / length : 0; set => time = value * length; }
     }
 }

@@ -98,6 +98,7 @@ namespace UnityEngine
             RunCoroutines(false);
             RunInvokes();
             foreach (var b in Live()) if (b is MonoBehaviour mb && mb.started) Messages.Send(mb, "LateUpdate");
+            Canvas.SendWillRenderCanvases();
             RunCoroutines(true);
             RunDestroys();
             Input.EndFrame();

@@ -101,6 +101,24 @@ namespace UnityEngine
             return true;
         }
 
+        /// <summary>The box of child's rect and its descendants' rects, in root's space.</summary>
+        public static Bounds CalculateRelativeRectTransformBounds(Transform root, Transform child)
+        {
+            var corners = new Vector3[4];
+            bool any = false;
+            var b = new Bounds();
+            foreach (var rt in child.GetComponentsInChildren<RectTransform>())
+            {
+                rt.GetWorldCorners(corners);
+                for (int i = 0; i < 4; i++)
+                {
+                    var p = root.InverseTransformPoint(corners[i]);
+                    if (!any) { b = new Bounds(p, Vector3.zero); any = true; } else b.Encapsulate(p);
+                }
+            }
+            return b;
+        }
+
         public static bool RectangleContainsScreenPoint(RectTransform rect, Vector2 screenPoint, Camera cam = null)
             => ScreenPointToLocalPointInRectangle(rect, screenPoint, cam, out var local) && rect.rect.Contains(local);
     }
@@ -115,7 +133,11 @@ namespace UnityEngine
         public string sortingLayerName = "Default";
         public bool isRootCanvas => transform.parent == null || transform.parent.GetComponentInParent<Canvas>() == null;
         public Canvas rootCanvas { get { var c = this; for (var t = transform.parent; t != null; t = t.parent) { var p = t.GetComponent<Canvas>(); if (p != null) c = p; } return c; } }
-        public static void ForceUpdateCanvases() { }
+        public delegate void WillRenderCanvases();
+        /// <summary>Raised before each frame is drawn (by the frame loop, after LateUpdate) and by ForceUpdateCanvases.</summary>
+        public static event WillRenderCanvases willRenderCanvases;
+        public static void ForceUpdateCanvases() => willRenderCanvases?.Invoke();
+        internal static void SendWillRenderCanvases() => willRenderCanvases?.Invoke();
     }
 
     public sealed class CanvasRenderer : Component

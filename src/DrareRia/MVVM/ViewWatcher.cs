@@ -16,4 +16,19 @@ namespace DrareRia.MVVM
     public interface INotifyModelChanged
     {
     }
+
+    /// <summary>
+    /// A watcher that reports edits of the view: it has an OnViewChanged action property, which Lua
+    /// sets.
+    /// </summary>
+    public interface INotifyViewChanged
+    {
+    }
+
+    /// <summary>
+    /// A watcher that reports a UI event: it has a Callback action property, which Lua sets.
+    /// </summary>
+    public interface INotifyUnityAction
+    {
+    }
 }

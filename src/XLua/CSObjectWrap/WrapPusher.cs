@@ -1,7 +1,7 @@
 // The generated part that xLua's code generator writes next to the wrappers ("WrapPusher"): the typed
 // Push/Update helpers the wrappers call on ObjectTranslator, written here as extension methods in namespace
 // XLua over the runtime stand-in (stubs/XLua). Only the types in the build now have theirs; the pushers of
-// the types not yet in the build (Mycom, TextGradient)
+// the types not yet in the build (Mycom)
 // come with those types.
 using System;
 
@@ -23,6 +23,8 @@ namespace XLua
         public static void PushDrareRiaMVVMWatcherButtonState(this ObjectTranslator translator, IntPtr L, DrareRia.MVVM.Watcher.ButtonState value) => translator.Push(L, value);
         public static void PushDrareRiaMVVMWatcherGroupType(this ObjectTranslator translator, IntPtr L, DrareRia.MVVM.Watcher.GroupType value) => translator.Push(L, value);
         public static void PushDrareRiaMVVMWatcherSortType(this ObjectTranslator translator, IntPtr L, DrareRia.MVVM.Watcher.SortType value) => translator.Push(L, value);
+        public static void PushDrareRiaMVVMWatcherPanelStateWatcherPanelState(this ObjectTranslator translator, IntPtr L, DrareRia.MVVM.Watcher.PanelStateWatcher.PanelState value) => translator.Push(L, value);
+        public static void PushTextGradientGradientDirection(this ObjectTranslator translator, IntPtr L, TextGradient.GradientDirection value) => translator.Push(L, value);
         public static void PushDrareRiaLogLevel(this ObjectTranslator translator, IntPtr L, DrareRia.LogLevel value) => translator.Push(L, value);
         public static void PushUnityEngineRenderingGraphicsDeviceType(this ObjectTranslator translator, IntPtr L, UnityEngine.Rendering.GraphicsDeviceType value) => translator.Push(L, value);
         public static void PushUnityEngineAddressableAssetsAddressablesPlatform(this ObjectTranslator translator, IntPtr L, UnityEngine.AddressableAssets.AddressablesPlatform value) => translator.Push(L, value);

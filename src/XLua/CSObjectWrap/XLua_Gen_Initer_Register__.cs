@@ -116,7 +116,7 @@ namespace XLua.CSObjectWrap
 #if GAME_BATTLE
 			translator.DelayWrapLoader(typeof(Battle.WeaponTriggerType), BattleWeaponTriggerTypeWrap.__Register);
 #endif
-#if GAME_UI
+#if GAME_UI && GAME_SERVICES
 			translator.DelayWrapLoader(typeof(DrareRia.NoDrawGraphic), DrareRiaNoDrawGraphicWrap.__Register);
 			translator.DelayWrapLoader(typeof(DrareRia.OpenUrl), DrareRiaOpenUrlWrap.__Register);
 			translator.DelayWrapLoader(typeof(DrareRia.OptimizedScrollView), DrareRiaOptimizedScrollViewWrap.__Register);
@@ -231,7 +231,7 @@ namespace XLua.CSObjectWrap
 			// An interface bridge creator lets a Lua table be passed where C# expects this
 			// interface. Calls on the interface are then forwarded to the table's functions.
 			// Without it, a Lua table cannot be handed to these scroll views as their data source.
-#if GAME_UI
+#if GAME_UI && GAME_SERVICES
 			translator.AddInterfaceBridgeCreator(typeof(DrareRia.OptimizedScrollView.IDataSource), DrareRiaOptimizedScrollViewIDataSourceBridge.__Create);
 #endif
 			

@@ -5,7 +5,7 @@ using System;
 namespace DrareRia.MVVM.Watcher
 {
     [DisallowMultipleComponent]
-    public class ContinuousLongPressWatcher : ViewWatcher, IPointerDownHandler, INotifyUnityAction, IPointerUpHandler
+    public class ContinuousLongPressWatcher : ViewWatcher, IPointerDownHandler, INotifyUnityAction, IPointerUpHandler, IPointerExitHandler
     {
         [Tooltip("How long must pointer be down on this object to trigger a long press")]
         public float durationThreshold = 1.0f;
