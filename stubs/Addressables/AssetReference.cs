@@ -51,7 +51,7 @@ namespace UnityEngine.AddressableAssets
     [Serializable]
     public class AssetReferenceT<TObject> : AssetReference where TObject : Object
     {
-        internal AssetReferenceT() { }
+        public AssetReferenceT() { }
         public AssetReferenceT(string guid) : base(guid) { }
         public virtual AsyncOperationHandle<TObject> LoadAssetAsync() => LoadAssetAsync<TObject>();
     }
@@ -59,7 +59,7 @@ namespace UnityEngine.AddressableAssets
     [Serializable]
     public class AssetReferenceSprite : AssetReferenceT<Sprite>
     {
-        internal AssetReferenceSprite() { }
+        public AssetReferenceSprite() { }
         public AssetReferenceSprite(string guid) : base(guid) { }
     }
 }

@@ -453,7 +453,7 @@ return H
                     return t == typeof(LuaFunction) ? 3 : typeof(Delegate).IsAssignableFrom(t) || t == typeof(LuaBase) ? 2 : 0;
                 case LuaTypes.LUA_TTABLE:
                     if (t == typeof(LuaTable)) return 3;
-                    return t == typeof(LuaBase) || t.IsArray || ListOf(t) != null || DictionaryOf(t) != null || bridgeCreators.ContainsKey(t) ? 2 : 0;
+                    return t == typeof(LuaBase) || t.IsArray || ListOf(t) != null || DictionaryOf(t) != null || bridgeCreators.ContainsKey(t) || t.IsInterface ? 2 : 0;
                 case LuaTypes.LUA_TUSERDATA:
                     object o = FastGetCSObj(L, idx);
                     return o == null ? 0 : o.GetType() == t ? 4 : t.IsInstanceOfType(o) ? 3 : 0;
@@ -538,6 +538,7 @@ return H
                 return d;
             }
             if (bridgeCreators.TryGetValue(t, out var create)) return create(Ref(L, idx), luaEnv);
+            if (t.IsInterface) return LuaInterfaceBridge.Create(t, new LuaTable(Ref(L, idx), luaEnv));
             throw new InvalidCastException("cannot convert a Lua table to " + t);
         }
 
