@@ -47,7 +47,7 @@ namespace Com.TheFallenGames.OSA.Core
     public abstract class OSA<TParams, TItemViewsHolder> : MonoBehaviour
         where TParams : BaseParams where TItemViewsHolder : BaseItemViewsHolder
     {
-        [SerializeField] protected TParams _Params;
+        [SerializeField] protected TParams _Params = (TParams)Activator.CreateInstance(typeof(TParams), true);
         protected List<TItemViewsHolder> _VisibleItems = new List<TItemViewsHolder>();
         protected int _VisibleItemsCount => _VisibleItems.Count;
         readonly Stack<TItemViewsHolder> recycleBin = new Stack<TItemViewsHolder>();
@@ -195,7 +195,7 @@ namespace Com.TheFallenGames.OSA.Core
                 for (int line = 0, n = Lines; line < n; line++)
                 {
                     float start = LineStart(line), end = start + LineSize(line);
-                    if (end < offset || start > offset + view) continue;
+                    if (end <= offset || start >= offset + view) continue;
                     for (int i = line * ItemsPerLine; i < Math.Min(itemsCount, (line + 1) * ItemsPerLine); i++) wanted.Add(i);
                 }
                 foreach (var vh in _VisibleItems.ToArray())
