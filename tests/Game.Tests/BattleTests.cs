@@ -204,13 +204,13 @@ namespace Game.Tests
         {
             Scene("barrack = scene.place('barrack1', V3(3, 0, -2), 2)");
             Engine.Step();
-            var soldiers = UnitMgr.Instance.friends.Where(u => Util.HasTag(u.unitTag, UnitTag.Soldier)).ToList();
+            var soldiers = UnitMgr.Instance.friends.Where(u => Battle.Util.HasTag(u.unitTag, UnitTag.Soldier)).ToList();
             Assert.Equal(2, soldiers.Count);
             // Soldier_HP_1 of TowerInLevel 1 at star 1 (no addition).
             Assert.All(soldiers, s => Assert.Equal(50.0, s.GetComponent<Health>().maxHealth));
             UnitMgr.Instance.RemoveFriend(soldiers[0].gameObject);
             Engine.RunFor(1.2f);
-            Assert.Equal(2, UnitMgr.Instance.friends.Count(u => Util.HasTag(u.unitTag, UnitTag.Soldier)));
+            Assert.Equal(2, UnitMgr.Instance.friends.Count(u => Battle.Util.HasTag(u.unitTag, UnitTag.Soldier)));
             Assert.Empty(errors);
         }
 

@@ -84,7 +84,7 @@ namespace Game.Tests
             Assert.True(errors.Count == 0, string.Join("\n", errors));
             Assert.Equal(true, Eval("connected"));
             FramesUntil("has('connected')");
-            LuaManager.Instance.LuaEnv.DoString("net:Send('hello') net:Reconnect()");
+            LuaManager.Instance.LuaEnv.DoString("net:Reconnect() net:Send('hello')");
             FramesUntil("has('data hello')");
             LuaManager.Instance.LuaEnv.DoString("server:DropClients()");
             FramesUntil("has('disconnected')");

@@ -1,8 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using DrareRia.Locale;
-using LightJson;
-using DrareRia.Json;
 
 namespace DrareRia.MVVM.Watcher
 {
