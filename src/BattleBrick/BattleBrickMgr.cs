@@ -409,6 +409,17 @@ namespace BattleBrick
         }
 
 
+        /// <summary>
+        /// An extra ball from the AddBall buff: it leaves the buff's cell in a random direction up to
+        /// 60 degrees either side of straight up, at the ball speed, with the type the turret rolls.
+        /// </summary>
+        public void CreateRandomBall(Vector3 pos)
+        {
+            var dir = Quaternion.AngleAxis(UnityEngine.Random.Range(-60f, 60f), new Vector3(0, 0, 1)) * Vector3.up;
+            CreateBallByType(pos, dir * m_attr.m_ballSpeed, GetBallType());
+        }
+
+
         public void AddWait4DisposeBuff(BattleBrickBuff buff)
         {
             if (!m_waitRemoveBuff.Contains(buff))
