@@ -20,6 +20,7 @@ namespace UnityEngine
     {
         Keyframe[] keyList = new Keyframe[0];
 
+        public AnimationCurve() { }
         public AnimationCurve(params Keyframe[] keys) { this.keys = keys ?? new Keyframe[0]; }
 
         public Keyframe[] keys

@@ -61,7 +61,7 @@ namespace UnityEngine
             var map = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
             var root = GameObject.CopyHierarchy(source, map);
             root.name = source.name + "(Clone)";
-            foreach (var pair in map)
+            foreach (var pair in new List<KeyValuePair<object, object>>(map))
                 if (pair.Value is Component c)
                     Instantiator.CopyFields(pair.Key, c, map);
             var t = root.transform;
