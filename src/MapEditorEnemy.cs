@@ -33,6 +33,8 @@ public class MapEditorEnemy : MonoBehaviour
             if(flag)
             {
                 s_enemy.id = int.Parse(text.Trim());
+                // The rows are keyed by id: rebuilt so that Delete finds this row under its new id.
+                enemys_ui.RefreshEnemys();
             }
         });
         input_name.onEndEdit.AddListener(delegate(string text)

@@ -40,6 +40,8 @@ public class MapEditorWave : MonoBehaviour
             if(flag)
             {
                 wave_obj.wave = int.Parse(text.Trim());
+                // The rows are keyed by wave number: rebuilt so that Delete finds this row under its new number.
+                waves_ui.Init(level_obj);
             }
         });
         input_enemyId.onEndEdit.AddListener(delegate(string text)
@@ -58,12 +60,12 @@ public class MapEditorWave : MonoBehaviour
         });
         input_startTime.onEndEdit.AddListener(delegate(string text)
         {
-            // Times are parsed as whole numbers even though the fields are floats.
-            wave_obj.timeS = int.Parse(text.Trim());
+            // Times may be fractional, as the fields are floats.
+            wave_obj.timeS = float.Parse(text.Trim());
         });
         input_totalTime.onEndEdit.AddListener(delegate(string text)
         {
-            wave_obj.timeT = int.Parse(text.Trim());
+            wave_obj.timeT = float.Parse(text.Trim());
         });
         input_bornPos.onEndEdit.AddListener(delegate(string text)
         {
