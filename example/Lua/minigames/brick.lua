@@ -114,6 +114,7 @@ end)
 mgr:ShotWhiteBall('+', function() brick.white = brick.white + 1 end)
 mgr:BallNumAdd('+', function() table.insert(brick.events, 'BallNumAdd') end)
 
+UE.Random.InitState(9)     -- the same extra-ball directions on every run
 mgr:Init4Game(1)
 mgr:SetTowerType(1)
 

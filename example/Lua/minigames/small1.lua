@@ -58,6 +58,7 @@ mgr.m_lineRender = C.add(C.object('AimLine', root), UE.LineRenderer)
 mgr.m_camera = camera
 small1.mgr = mgr
 
+UE.Random.InitState(3)     -- the same spawn offsets on every run
 mgr:Init()
 mgr:SetCallBack(function(id, damage)
     table.insert(small1.hits, id)

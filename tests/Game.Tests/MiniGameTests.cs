@@ -1,0 +1,144 @@
+using System;
+using System.IO;
+using DrareRia;
+using Newtonsoft.Json;
+using SmllGame;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>The mini games and the map editor, each started by its Lua module in the example game.</summary>
+    public class MiniGameTests : EngineTest
+    {
+        static readonly string Example = Path.Combine(FindRepo(), "example");
+        readonly string oldRoot = DrareRia.Package.PackageLoader.Root;
+        readonly string oldData = Application.persistentDataPath;
+
+        static string FindRepo()
+        {
+            var dir = new DirectoryInfo(AppContext.BaseDirectory);
+            while (!File.Exists(Path.Combine(dir.FullName, "Game.sln"))) dir = dir.Parent;
+            return dir.FullName;
+        }
+
+        public MiniGameTests() => DrareRia.Package.PackageLoader.Root = Example;
+
+        public override void Dispose()
+        {
+            DrareRia.Package.PackageLoader.Root = oldRoot;
+            Application.persistentDataPath = oldData;
+            base.Dispose();
+        }
+
+        /// <summary>What the player does with the module as entry, until the module quits.</summary>
+        static void Play(string module, int frames)
+        {
+            var boot = new GameObject("GameApp");
+            boot.SetActive(false);
+            boot.AddComponent<GameApp>().Entry = module;
+            boot.SetActive(true);
+            Engine.Run(frames);
+            Assert.True(Engine.QuitRequested, module + " did not finish");
+        }
+
+        static object Eval(string expression) => LuaManager.Instance.LuaEnv.DoString("return " + expression)[0];
+
+        [Fact]
+        public void BrickBreakerPlaysTwoRounds()
+        {
+            Play("minigames.brick", 1500);
+            // The first ball takes the AddBall (37) and AddAttack (29) buffs, then breaks the 2-count brick (21) in one hit;
+            // the extra ball leaves in a random direction.
+            Assert.Equal(2L, Eval("brick.line"));
+            Assert.Equal(true, Eval("brick.volleys[1].ok and brick.volleys[2].ok"));
+            var events = (string)Eval("table.concat(brick.events, ',')");
+            Assert.StartsWith("BallNumAdd,DestoryItem 37,DestoryItem 29,", events);
+            Assert.Contains("DestoryItem 21,", events);
+            Assert.Equal(2L, Eval("brick.volleys[2].balls"));
+            Assert.Equal(2L, Eval("brick.rounds"));
+            Assert.True((long)Eval("brick.white") >= 1);
+            var mgr = BattleBrick.BattleBrickMgr.Instance;
+            Assert.Equal(2, mgr.Attack);
+            Assert.True(mgr.GetScore() >= 2);
+            var dropX = Convert.ToSingle(Eval("brick.dropX"));
+            Assert.NotEqual(0f, dropX);
+            Assert.Equal(-3f, mgr.m_towerParent.position.y, 3);
+        }
+
+        [Fact]
+        public void SmallGameAimsAndItsBulletsRemoveTheUnits()
+        {
+            Play("minigames.small1", 3000);
+            Assert.Equal("(0.00, -8.00),(5.50, -5.80),(-5.50, -1.40),(5.50, 3.00)", Eval("table.concat(small1.line, ',')"));
+            Assert.Equal(5L, Eval("#small1.hits"));
+            Assert.Equal(0L, Eval("#small1.heroDamage"));
+            Assert.Equal(0L, Eval("small1.alive"));
+        }
+
+        [Fact]
+        public void AUnitAtTheEndOfThePathDamagesTheHero()
+        {
+            var root = new GameObject("SmallGame1");
+            root.SetActive(false);
+            var mgr = root.AddComponent<SmallGame_1Mgr>();
+            var enemy = new GameObject("Enemy1");
+            enemy.AddComponent<SG1Unit>().m_damage = 3;
+            AddressableAssetsRegister(enemy);
+            mgr.m_resPool = new[] { new SGPoolTag { name = "Enemy1", obj = enemy } };
+            mgr.m_resParent = new GameObject("Res").transform;
+            mgr.m_spawnParent = new GameObject("Spawn").transform;
+            mgr.m_lineRender = new GameObject("Line").AddComponent<LineRenderer>();
+            mgr.m_paths = new[] { Point(1, 0), Point(2, 0) };
+            root.SetActive(true);
+            mgr.Init();
+            (int id, int damage) heroHit = default;
+            mgr.SetCallBack((id, d) => { }, (id, d) => heroHit = (id, d));
+
+            var unit = mgr.LoadEnemy("Enemy1", 7);
+            Engine.RunFor(0.5f);
+            Assert.True(unit.activeSelf);
+            Engine.RunFor(1.5f);
+            Assert.Equal((7, 3), heroHit);
+            Assert.False(unit.activeSelf);
+            Assert.Same(unit, mgr.LoadObj("Enemy1"));   // back in its pool
+        }
+
+        static void AddressableAssetsRegister(GameObject go) => UnityEngine.AddressableAssets.Addressables.Register(go.name, go);
+
+        static SG1PathPoint Point(float x, float z)
+        {
+            var go = new GameObject("Path");
+            go.transform.position = new Vector3(x, 0, z);
+            return go.AddComponent<SG1PathPoint>();
+        }
+
+        [Fact]
+        public void MapEditorEditsSavesExportsAndLoads()
+        {
+            var dir = Directory.CreateTempSubdirectory().FullName;
+            Application.persistentDataPath = dir;
+            MapEditor.save_levels = new MapEditorSavedLevel();
+            MapEditor.save_enemys = new MapEditorSavedEnemy();
+            try
+            {
+                Play("minigames.mapeditor", 100);
+                // Three enemies added, the third re-numbered then deleted; in level 1 a third wave
+                // re-numbered then deleted; level 1 pasted into level 2.
+                var enemies = JsonConvert.DeserializeObject<MapEditorSavedEnemy>(File.ReadAllText(Path.Combine(dir, "enemy.bin")));
+                Assert.Equal(new[] { "Goblin", "Orc" }, enemies.enemys.ConvertAll(e => e.name));
+                var levels = JsonConvert.DeserializeObject<MapEditorSavedLevel>(File.ReadAllText(Path.Combine(dir, "mapeditor.bin")));
+                Assert.Equal(2, levels.maxId);
+                Assert.Equal(new[] { 2, 2 }, levels.levels.ConvertAll(l => l.waves.Count));
+                Assert.Equal(2.5f, levels.levels[1].waves[1].timeS);
+                Assert.Equal("总战力152", Eval("mapeditor.total"));
+                Assert.Equal("总战力152", Eval("mapeditor.pastedTotal"));
+                Assert.Equal(" 152", Eval("mapeditor.levelPower"));
+                Assert.Equal("113\t1;5;1;9.80;2;2;4;2.5;6.88;0\n4\t1;5;1;9.80;2;2;4;2.5;6.88;0\n", File.ReadAllText(Path.Combine(dir, "excel.txt")));
+                Assert.Equal(2L, Eval("mapeditor.reloaded.levels"));
+                Assert.Equal(2L, Eval("mapeditor.reloaded.enemies"));
+            }
+            finally { Directory.Delete(dir, true); }
+        }
+    }
+}
