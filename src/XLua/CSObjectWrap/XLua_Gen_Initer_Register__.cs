@@ -24,15 +24,11 @@ namespace XLua.CSObjectWrap
 			// DelayWrapLoader only records a loader for the type. The wrapper's __Register runs
 			// later, when Lua first touches that type, so startup cost does not grow with the
 			// length of this list.
-#if GAME_SERVICES
 			translator.DelayWrapLoader(typeof(Aliyun.OSS.OssClient), AliyunOSSOssClientWrap.__Register);
-#endif
 			// A generic type is registered per closed form. This entry covers only TweenerCore
 			// with Vector3, Vector3 and VectorOptions. Other type arguments need their own entry
 			// and their own wrap class.
-#if GAME_UI
 			translator.DelayWrapLoader(typeof(Lean.Touch.LeanGesture), LeanTouchLeanGestureWrap.__Register);
-#endif
 			// Each List<T> below is a separate closed type with its own wrapper. A list of another
 			// element type reaching Lua is not covered by these entries.
 			
@@ -42,44 +38,31 @@ namespace XLua.CSObjectWrap
 		{
 			// System.Object and System.String get their own loaders here, like any other type.
 			// Members that script code reaches through them come from these wrappers.
-#if GAME_BATTLE
 			translator.DelayWrapLoader(typeof(UnityEngine.Rendering.GraphicsDeviceType), UnityEngineRenderingGraphicsDeviceTypeWrap.__Register);
-#endif
 			// AsyncOperationHandle is registered three times: the non-generic form in wrapInit8,
 			// and these two closed generic forms. Each handle type that Lua receives needs its own
 			// matching entry.
-#if GAME_ADDRESSABLES
 			translator.DelayWrapLoader(typeof(UnityEngine.ResourceManagement.AsyncOperations.AsyncOperationHandle<System.Collections.Generic.IList<UnityEngine.GameObject>>), UnityEngineResourceManagementAsyncOperationsAsyncOperationHandle_1_SystemCollectionsGenericIList_1_UnityEngineGameObject__Wrap.__Register);
-#endif
-#if GAME_BATTLE
 			translator.DelayWrapLoader(typeof(CameraState), CameraStateWrap.__Register);
-#endif
-#if GAME_SERVICES
 			translator.DelayWrapLoader(typeof(QCSDKPucConst), QCSDKPucConstWrap.__Register);
-#endif
 			
 		}
 		
 		static void wrapInit2(LuaEnv luaenv, ObjectTranslator translator)
 		{
-#if GAME_MAPEDITOR
 			translator.DelayWrapLoader(typeof(MapEditor), MapEditorWrap.__Register);
 			translator.DelayWrapLoader(typeof(MapEditorWave), MapEditorWaveWrap.__Register);
-#endif
-#if GAME_BATTLE
 			translator.DelayWrapLoader(typeof(Battle.AimState), BattleAimStateWrap.__Register);
 			translator.DelayWrapLoader(typeof(Battle.GuangMingBiHuWeaponAttr), BattleGuangMingBiHuWeaponAttrWrap.__Register);
 			translator.DelayWrapLoader(typeof(Battle.Rebirth), BattleRebirthWrap.__Register);
 			translator.DelayWrapLoader(typeof(Battle.ResetMono), BattleResetMonoWrap.__Register);
 			translator.DelayWrapLoader(typeof(Battle.RockFirmWeaponAttr), BattleRockFirmWeaponAttrWrap.__Register);
 			translator.DelayWrapLoader(typeof(Battle.SatelliteMainTowerBuffWeaponAttr), BattleSatelliteMainTowerBuffWeaponAttrWrap.__Register);
-#endif
 			
 		}
 		
 		static void wrapInit3(LuaEnv luaenv, ObjectTranslator translator)
 		{
-#if GAME_BATTLE
 			translator.DelayWrapLoader(typeof(Battle.BattleMode), BattleBattleModeWrap.__Register);
 			translator.DelayWrapLoader(typeof(Battle.UnitType), BattleUnitTypeWrap.__Register);
 			translator.DelayWrapLoader(typeof(Battle.Enemy1034Behavior), BattleEnemy1034BehaviorWrap.__Register);
@@ -91,13 +74,11 @@ namespace XLua.CSObjectWrap
 			translator.DelayWrapLoader(typeof(Battle.ForceField), BattleForceFieldWrap.__Register);
 			translator.DelayWrapLoader(typeof(Battle.Health), BattleHealthWrap.__Register);
 			translator.DelayWrapLoader(typeof(Battle.PoolType), BattlePoolTypeWrap.__Register);
-#endif
 			
 		}
 		
 		static void wrapInit4(LuaEnv luaenv, ObjectTranslator translator)
 		{
-#if GAME_BATTLE
 			translator.DelayWrapLoader(typeof(Battle.BarrackType), BattleBarrackTypeWrap.__Register);
 			translator.DelayWrapLoader(typeof(Battle.UnitTeam), BattleUnitTeamWrap.__Register);
 			translator.DelayWrapLoader(typeof(Battle.UnitTag), BattleUnitTagWrap.__Register);
@@ -107,67 +88,46 @@ namespace XLua.CSObjectWrap
 			translator.DelayWrapLoader(typeof(Battle.Enemy1035Weapon), BattleEnemy1035WeaponWrap.__Register);
 			translator.DelayWrapLoader(typeof(Battle.Hero1ShieldWeapon), BattleHero1ShieldWeaponWrap.__Register);
 			translator.DelayWrapLoader(typeof(Battle.SatelliteInvinceHeroWeapon), BattleSatelliteInvinceHeroWeaponWrap.__Register);
-#endif
 			
 		}
 		
 		static void wrapInit5(LuaEnv luaenv, ObjectTranslator translator)
 		{
-#if GAME_BATTLE
 			translator.DelayWrapLoader(typeof(Battle.WeaponTriggerType), BattleWeaponTriggerTypeWrap.__Register);
-#endif
-#if GAME_UI && GAME_SERVICES
 			translator.DelayWrapLoader(typeof(DrareRia.NoDrawGraphic), DrareRiaNoDrawGraphicWrap.__Register);
 			translator.DelayWrapLoader(typeof(DrareRia.OpenUrl), DrareRiaOpenUrlWrap.__Register);
 			translator.DelayWrapLoader(typeof(DrareRia.OptimizedScrollView), DrareRiaOptimizedScrollViewWrap.__Register);
 			translator.DelayWrapLoader(typeof(DrareRia.NotificationCenter), DrareRiaNotificationCenterWrap.__Register);
 			translator.DelayWrapLoader(typeof(DrareRia.NetworkManager), DrareRiaNetworkManagerWrap.__Register);
-#endif
-#if GAME_BATTLE
 			translator.DelayWrapLoader(typeof(DrareRia.MVVM.Watcher.GroupType), DrareRiaMVVMWatcherGroupTypeWrap.__Register);
 			translator.DelayWrapLoader(typeof(DrareRia.MVVM.Watcher.SortType), DrareRiaMVVMWatcherSortTypeWrap.__Register);
-#endif
 			
 		}
 		
 		static void wrapInit6(LuaEnv luaenv, ObjectTranslator translator)
 		{
-#if GAME_BATTLE
 			translator.DelayWrapLoader(typeof(DrareRia.MVVM.Watcher.ButtonState), DrareRiaMVVMWatcherButtonStateWrap.__Register);
-#endif
 			
 		}
 		
 		static void wrapInit7(LuaEnv luaenv, ObjectTranslator translator)
 		{
-#if GAME_SERVICES
 			translator.DelayWrapLoader(typeof(Mycom.Target.Unity.Ads.CustomParams), MycomTargetUnityAdsCustomParamsWrap.__Register);
 			translator.DelayWrapLoader(typeof(Mycom.Target.Unity.Ads.GenderEnum), MycomTargetUnityAdsGenderEnumWrap.__Register);
-#endif
-#if GAME_UI
 			translator.DelayWrapLoader(typeof(TextGradient.GradientDirection), TextGradientGradientDirectionWrap.__Register);
-#endif
 			// Nested types such as this one are registered apart from the type that contains them.
 			// Registering the outer type does not expose the nested type's members.
-#if GAME_UI
 			translator.DelayWrapLoader(typeof(DrareRia.MVVM.Watcher.PanelStateWatcher.PanelState), DrareRiaMVVMWatcherPanelStateWatcherPanelStateWrap.__Register);
-#endif
-#if GAME_SERVICES
 			translator.DelayWrapLoader(typeof(Mycom.Target.Unity.Ads.MyTargetView.AdSize), MycomTargetUnityAdsMyTargetViewAdSizeWrap.__Register);
-#endif
 			translator.DelayWrapLoader(typeof(DrareRia.LogLevel), DrareRiaLogLevelWrap.__Register);
-#if GAME_ADDRESSABLES
 			translator.DelayWrapLoader(typeof(UnityEngine.AddressableAssets.AddressablesPlatform), UnityEngineAddressableAssetsAddressablesPlatformWrap.__Register);
-#endif
 			
 		}
 		
 		static void wrapInit8(LuaEnv luaenv, ObjectTranslator translator)
 		{
-#if GAME_ADDRESSABLES
 			translator.DelayWrapLoader(typeof(UnityEngine.AddressableAssets.Addressables.MergeMode), UnityEngineAddressableAssetsAddressablesMergeModeWrap.__Register);
 			translator.DelayWrapLoader(typeof(UnityEngine.ResourceManagement.AsyncOperations.AsyncOperationStatus), UnityEngineResourceManagementAsyncOperationsAsyncOperationStatusWrap.__Register);
-#endif
 			
 		}
 		
@@ -231,9 +191,7 @@ namespace XLua.CSObjectWrap
 			// An interface bridge creator lets a Lua table be passed where C# expects this
 			// interface. Calls on the interface are then forwarded to the table's functions.
 			// Without it, a Lua table cannot be handed to these scroll views as their data source.
-#if GAME_UI && GAME_SERVICES
 			translator.AddInterfaceBridgeCreator(typeof(DrareRia.OptimizedScrollView.IDataSource), DrareRiaOptimizedScrollViewIDataSourceBridge.__Create);
-#endif
 			
 			// Lets a Lua table act as System.Collections.IEnumerator. A C# API that takes an
 			// enumerator, such as a coroutine start, can then accept a Lua-side object.
