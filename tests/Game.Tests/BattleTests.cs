@@ -298,25 +298,13 @@ namespace Game.Tests
         [Fact]
         public void WeaponsOfEachKindHitTheirTarget()
         {
-            Scene(@"scene.units:StartCheckGameLose() scene.spawner.BattleMode = B.BattleMode.Challenge
-                guns = { { 'Homing', B.RangeWeapon, { bulletTypeStr = 'Homing' }, 8 }, { 'Missile', B.RangeWeapon, { bulletTypeStr = 'Missile' } },
-                    { 'Ray', B.RayWeapon, { bullet = 'ray1' } } }
-                hits = {}
-                for i, g in ipairs(guns) do
-                    local x = i * 40
-                    scene.unit('gun' .. g[1], { tag = 64, agent = false, damage = 20, behaviour = B.TowerFireBehavior,
-                        weapons = { { class = g[2], range = 12, fireRate = 0.5, targetTag = 2, bulletSpeed = g[4], fields = g[3] } } })
-                    scene.place('gun' .. g[1], V3(x, 0, 0), 2)
-                    hits[g[1]] = scene.place('enemy1', V3(x, 0, 8), 1, 1000)
-                    hits[g[1]]:GetComponent(typeof(B.EnemyMeleeBehavior)).isPause = true
-                end");
+            Scene("scene.units:StartCheckGameLose() scene.spawner.BattleMode = B.BattleMode.Challenge hits = scene.guns()");
             Engine.RunFor(6f);
-            foreach (var kind in new[] { "Missile", "Ray" })
+            foreach (var kind in new[] { "Homing", "Missile", "Ray", "Laser", "Parabola", "Summon" })
                 Assert.True(Num($"hits.{kind}:GetComponent(typeof(B.Health)).health") < 1000, kind);
             Assert.NotEmpty(EzPool.Instance.GetComponentsInChildren<HomingProjectile>(true));
             Assert.NotEmpty(EzPool.Instance.GetComponentsInChildren<MissileProjectile>(true));
-            // Not checked here: run after the other tests, this one logs a NullReferenceException
-            // that is not traced yet (see the issue 6 report).
+            Assert.Empty(errors);
         }
     }
 }

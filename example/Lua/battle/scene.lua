@@ -58,6 +58,7 @@ function M.unit(name, opts)
         if w.class == B.MeleeWeapon then weapon.aimDir = 0.5 end
         pcall(function() weapon.towerGun, weapon.outters = pitch.transform, { muzzle.transform } end)
         for k, v in pairs(w.fields or {}) do weapon[k] = v end
+        for k, v in pairs(w.attrFields or {}) do wa[k] = v end
         if w.shake then add(wgo, B.CameraShakeTrigger).shakeParams = CS.CameraShake.BounceShake.Params() end
     end
     for t, fields in pairs(opts.extra or {}) do
@@ -71,8 +72,8 @@ function M.unit(name, opts)
 end
 M.clip = clip
 
--- A pooled effect or number template that returns itself to the pool after `time` seconds.
-local function effect(name, ui)
+-- A pooled effect or number template that returns itself to the pool after `time` seconds (1).
+local function effect(name, ui, time)
     local go = GameObject(name)
     go:SetActive(false)
     if ui then
@@ -80,7 +81,7 @@ local function effect(name, ui)
         add(go, UE.CanvasRenderer)
         add(go, UE.UI.Text)
     end
-    add(go, B.AutoDespawn).time = 1
+    add(go, B.AutoDespawn).time = time or 1
     CS.UnityEngine.AddressableAssets.Addressables.Register(name, go)
 end
 M.effect = effect
@@ -146,15 +147,7 @@ function M.build()
         tag = 2 + 64, unitType = 2, id = 1101, pos = 1, agent = false, behaviour = B.TowerSpawnSoldierBehavior,
         extra = { [B.Barrack] = { summonCount = 2, summonRebirthSpeed = 1 } }, fields = { towerLevel = 1, towerStage = 1 },
     })
-    -- Runs fn once, on the next frame.
-function M.nextFrame(fn)
-    local done = false
-    CS.DrareRia.UpdateManager.Instance:OnUpdate('+', function()
-        if not done then done = true fn() end
-    end)
-end
-
-return M
+    return M
 end
 
 -- A unit from its template at pos with hp, added to a side (1 enemy, 2 friend).
@@ -166,6 +159,46 @@ function M.place(name, pos, team, hp)
     go:GetComponent(typeof(B.Health)):SetHealth(hp or 1000)
     if team == 1 then M.units:AddEnemy(unit) else M.units:AddFriend(unit) end
     return unit
+end
+
+-- One gun of each weapon kind on the friend side, 40 apart, each with its own bullet (as each
+-- prefab names its own) and impact, and a still enemy of 1000 hp 8 ahead of it. Returns the
+-- enemies by kind.
+function M.guns()
+    effect('hit1')
+    -- What the summon weapon calls up: a turret whose ray aims at the enemy side, as its prefab
+    -- holds it (a summon is not added to the unit lists, which would set these).
+    local enemies = UE.LayerMask()
+    enemies.value = UE.LayerMask.GetMask('Enemy')
+    M.unit('summon1', { tag = 64, agent = false, behaviour = B.TowerFireBehavior, weapons = { { class = B.RayWeapon,
+        range = 12, targetTag = 2, fields = { bullet = 'ray1', targetTeam = 1, bulletLayerMask = enemies } } } })
+    -- name, weapon, its fields, bullet speed, WeaponAttr class and fields. A homing shot climbs 5
+    -- before it turns, so it flies about 2 s at 8; a lob advances speed^2 / distance of its arc a
+    -- second (ParabolaProjectile.Init): at 30 over 8 it lands past the target within a frame.
+    local kinds = {
+        { 'Homing', B.RangeWeapon, { bulletTypeStr = 'Homing' }, 8 },
+        { 'Missile', B.RangeWeapon, { bulletTypeStr = 'Missile' } },
+        { 'Ray', B.RayWeapon, {} },
+        { 'Laser', B.LaserWeapon, {} },
+        { 'Parabola', B.ParabolaWeapon, { flyHeight = 1 }, 10 },
+        { 'Summon', B.SummonWeapon, { summonModel = 'summon1' }, nil, B.SummonWeaponAttr, { initSummonCount = 1 } },
+    }
+    local targets = {}
+    for i, k in ipairs(kinds) do
+        local name, x = k[1], i * 40
+        k[3].impact = 'hit1'
+        if k[2] ~= B.SummonWeapon then
+            k[3].bullet = 'bullet' .. name
+            effect(k[3].bullet, false, 5)   -- the weapon's bulletLifeTime
+        end
+        M.unit('gun' .. name, { tag = 64, agent = false, damage = 20, behaviour = B.TowerFireBehavior,
+            weapons = { { class = k[2], range = 12, fireRate = 0.5, targetTag = 2, bulletSpeed = k[4], fields = k[3],
+                attr = k[5], attrFields = k[6] } } })
+        M.place('gun' .. name, V3(x, 0, 0), 2)
+        targets[name] = M.place('enemy1', V3(x, 0, 8), 1)
+        targets[name]:GetComponent(typeof(B.EnemyMeleeBehavior)).isPause = true
+    end
+    return targets
 end
 
 -- Runs fn once, on the next frame.
