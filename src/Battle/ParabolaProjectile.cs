@@ -43,7 +43,7 @@ namespace Battle
             targetDistance = Vector3.Distance(startPosition, endPosition);
             var v = weapon.weaponAttr.bulletSpeed;
             // Progress per second is speed squared over distance, so a 10-unit shot at speed 10
-            // takes 1 second and farther shots take longer.
+            // takes 0.1 second and farther shots take longer.
             speedToDistance = v / targetDistance * v;
             flyHeight = ((ParabolaWeapon)weapon).flyHeight;
             flightTime = 0f;
