@@ -13,47 +13,12 @@ namespace Game.Tests
     /// The battle jobs, started as the player starts them: GameApp on the example game folder, the
     /// scene and templates built by its Lua (battle.scene), then frames.
     /// </summary>
-    public class BattleTests : EngineTest
+    public class BattleTests : GameTest
     {
-        static readonly string Example = Path.Combine(FindRepo(), "example");
-        readonly string oldRoot = DrareRia.Package.PackageLoader.Root;
-        readonly List<string> errors = new List<string>();
-
-        static string FindRepo()
+        public BattleTests() : base(Example)
         {
-            var dir = new DirectoryInfo(AppContext.BaseDirectory);
-            while (!File.Exists(Path.Combine(dir.FullName, "Game.sln"))) dir = dir.Parent;
-            return dir.FullName;
-        }
-
-        public BattleTests()
-        {
-            DrareRia.Package.PackageLoader.Root = Example;
             Barrack.ClearAllSoldiers();
             Timer.StopAll();
-            Application.logMessageReceived += OnLog;
-        }
-
-        void OnLog(string text, string stack, LogType type)
-        {
-            if (type == LogType.Error || type == LogType.Exception) errors.Add(text);
-        }
-
-        public override void Dispose()
-        {
-            Application.logMessageReceived -= OnLog;
-            DrareRia.Package.PackageLoader.Root = oldRoot;
-            base.Dispose();
-        }
-
-        /// <summary>Boots GameApp on the example with the entry module and runs its first frame.</summary>
-        static void Boot(string entry)
-        {
-            var boot = new GameObject("GameApp");
-            boot.SetActive(false);
-            boot.AddComponent<GameApp>().Entry = entry;
-            boot.SetActive(true);
-            Engine.Step();
         }
 
         /// <summary>The scene built by Lua (as `scene`), its objects started.</summary>

@@ -11,45 +11,21 @@ using Xunit;
 namespace Game.Tests
 {
     /// <summary>Services started from the game's Lua: sockets through NetworkManager, objects through OssClient.</summary>
-    public class LuaServicesTests : EngineTest
+    public class LuaServicesTests : GameTest
     {
-        readonly string folder = Path.Combine(Path.GetTempPath(), "lua-services-" + Guid.NewGuid().ToString("N"));
-        readonly string oldRoot = DrareRia.Package.PackageLoader.Root;
         readonly string oldOss = Aliyun.OSS.OssClient.LocalRoot;
-        readonly List<string> errors = new List<string>();
-
-        public LuaServicesTests()
-        {
-            Directory.CreateDirectory(Path.Combine(folder, "Lua"));
-            DrareRia.Package.PackageLoader.Root = folder;
-            Application.logMessageReceived += OnLog;
-        }
-
-        void OnLog(string text, string stack, LogType type)
-        {
-            if (type == LogType.Error || type == LogType.Exception) errors.Add(text);
-        }
 
         public override void Dispose()
         {
-            Application.logMessageReceived -= OnLog;
-            DrareRia.Package.PackageLoader.Root = oldRoot;
             Aliyun.OSS.OssClient.LocalRoot = oldOss;
             base.Dispose();
-            Directory.Delete(folder, true);
         }
 
         void Start(string main)
         {
-            File.WriteAllText(Path.Combine(folder, "Lua", "main.lua"), main);
-            var boot = new GameObject("GameApp");
-            boot.SetActive(false);
-            boot.AddComponent<GameApp>().Entry = "main";
-            boot.SetActive(true);
-            Engine.Step();
+            Write("Lua/main.lua", main);
+            Boot();
         }
-
-        static object Eval(string expression) => LuaManager.Instance.LuaEnv.DoString("return " + expression)[0];
 
         /// <summary>Runs frames until the Lua expression is true (the socket threads answer in real time).</summary>
         static void FramesUntil(string expression)

@@ -9,51 +9,14 @@ using Xunit;
 namespace Game.Tests
 {
     /// <summary>The Lua host as the start creates it: GameApp, LuaManager, the loaders, LuaBehaviour.</summary>
-    public class LuaTests : EngineTest
+    public class LuaTests : GameTest
     {
-        readonly string folder = Path.Combine(Path.GetTempPath(), "lua-game-" + Guid.NewGuid().ToString("N"));
-        readonly string oldRoot = DrareRia.Package.PackageLoader.Root;
-        readonly List<string> errors = new List<string>();
-
-        public LuaTests()
-        {
-            Directory.CreateDirectory(Path.Combine(folder, "Lua"));
-            DrareRia.Package.PackageLoader.Root = folder;
-            Application.logMessageReceived += OnLog;
-        }
-
-        void OnLog(string text, string stack, LogType type)
-        {
-            if (type == LogType.Error || type == LogType.Exception) errors.Add(text);
-        }
-
-        public override void Dispose()
-        {
-            Application.logMessageReceived -= OnLog;
-            DrareRia.Package.PackageLoader.Root = oldRoot;
-            base.Dispose();
-            Directory.Delete(folder, true);
-        }
-
-        void Write(string relativePath, string text)
-        {
-            var path = Path.Combine(folder, relativePath);
-            Directory.CreateDirectory(Path.GetDirectoryName(path));
-            File.WriteAllText(path, text);
-        }
-
-        /// <summary>What the player does: the boot object with its entry module, then frames.</summary>
+        /// <summary>What the player does, then the Lua environment that the start made.</summary>
         static LuaEnv Start(string entry = "main")
         {
-            var boot = new GameObject("GameApp");
-            boot.SetActive(false);
-            boot.AddComponent<GameApp>().Entry = entry;
-            boot.SetActive(true);
-            Engine.Step();
+            Boot(entry);
             return LuaManager.Instance.LuaEnv;
         }
-
-        static object Eval(string expression) => LuaManager.Instance.LuaEnv.DoString("return " + expression)[0];
 
         [Fact]
         public void TheStartRunsTheEntryModuleAndReportsAMissingOne()

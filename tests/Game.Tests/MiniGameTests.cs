@@ -9,40 +9,17 @@ using Xunit;
 namespace Game.Tests
 {
     /// <summary>The mini games and the map editor, each started by its Lua module in the example game.</summary>
-    public class MiniGameTests : EngineTest
+    public class MiniGameTests : GameTest
     {
-        static readonly string Example = Path.Combine(FindRepo(), "example");
-        readonly string oldRoot = DrareRia.Package.PackageLoader.Root;
-        readonly string oldData = Application.persistentDataPath;
-
-        static string FindRepo()
-        {
-            var dir = new DirectoryInfo(AppContext.BaseDirectory);
-            while (!File.Exists(Path.Combine(dir.FullName, "Game.sln"))) dir = dir.Parent;
-            return dir.FullName;
-        }
-
-        public MiniGameTests() => DrareRia.Package.PackageLoader.Root = Example;
-
-        public override void Dispose()
-        {
-            DrareRia.Package.PackageLoader.Root = oldRoot;
-            Application.persistentDataPath = oldData;
-            base.Dispose();
-        }
+        public MiniGameTests() : base(Example) { }
 
         /// <summary>What the player does with the module as entry, until the module quits.</summary>
         static void Play(string module, int frames)
         {
-            var boot = new GameObject("GameApp");
-            boot.SetActive(false);
-            boot.AddComponent<GameApp>().Entry = module;
-            boot.SetActive(true);
+            Boot(module);
             Engine.Run(frames);
             Assert.True(Engine.QuitRequested, module + " did not finish");
         }
-
-        static object Eval(string expression) => LuaManager.Instance.LuaEnv.DoString("return " + expression)[0];
 
         [Fact]
         public void BrickBreakerPlaysTwoRounds()

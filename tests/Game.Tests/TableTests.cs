@@ -11,15 +11,6 @@ namespace Game.Tests
     /// <summary>table.Config over the example game's Data/Config.bin.</summary>
     public class TableTests : EngineTest
     {
-        static readonly string Example = Path.Combine(FindRepo(), "example");
-
-        static string FindRepo()
-        {
-            var dir = new DirectoryInfo(AppContext.BaseDirectory);
-            while (!File.Exists(Path.Combine(dir.FullName, "Game.sln"))) dir = dir.Parent;
-            return dir.FullName;
-        }
-
         /// <summary>Config.Instance read afresh from the package root given.</summary>
         static table.Config Load(string root)
         {
@@ -34,7 +25,7 @@ namespace Game.Tests
         [Fact]
         public void TheExampleTablesAnswerById()
         {
-            var config = Load(Example);
+            var config = Load(GameTest.Example);
             Assert.Equal(new List<float> { 1, 3, 0, 2, 0 }, config.GetEnemyGroupById(101).Troops);
             var enemy = config.GetEnemyById(1);
             Assert.Equal(("enemy1", 100f, 10f), (enemy.Model, enemy.Hp, enemy.Atk));
@@ -59,7 +50,7 @@ namespace Game.Tests
             {
                 Assert.Throws<ArgumentNullException>(() => Load(dir));
 
-                var bytes = File.ReadAllBytes(Path.Combine(Example, "Data/Config.bin"));
+                var bytes = File.ReadAllBytes(Path.Combine(GameTest.Example, "Data/Config.bin"));
                 Directory.CreateDirectory(Path.Combine(dir, "Data"));
                 foreach (var at in new[] { 4, bytes.Length - 1 })   // the "TT" mark, the last byte of the body
                 {

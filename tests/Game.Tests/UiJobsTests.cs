@@ -15,37 +15,9 @@ using Xunit;
 namespace Game.Tests
 {
     /// <summary>Audio, lists, followers, gestures, text effects, the tutorial finger and the small helpers.</summary>
-    public class UiJobsTests : EngineTest
+    public class UiJobsTests : GameTest
     {
-        readonly string folder = Path.Combine(Path.GetTempPath(), "ui-jobs-" + Guid.NewGuid().ToString("N"));
-        readonly string oldRoot = DrareRia.Package.PackageLoader.Root;
-        readonly string oldData = Application.persistentDataPath;
-
-        public UiJobsTests()
-        {
-            Directory.CreateDirectory(Path.Combine(folder, "Lua"));
-            File.WriteAllText(Path.Combine(folder, "Lua", "main.lua"), "");
-            DrareRia.Package.PackageLoader.Root = folder;
-            Application.persistentDataPath = Path.Combine(folder, "persistent");
-        }
-
-        public override void Dispose()
-        {
-            DrareRia.Package.PackageLoader.Root = oldRoot;
-            Application.persistentDataPath = oldData;
-            DrareRia.Package.PackageConfig.AppStore = "";
-            base.Dispose();
-            Directory.Delete(folder, true);
-        }
-
-        static void Start()
-        {
-            var boot = new GameObject("GameApp");
-            boot.SetActive(false);
-            boot.AddComponent<GameApp>();
-            boot.SetActive(true);
-            Engine.Step();
-        }
+        static void Start() => Boot();
 
         static object[] Lua(string code) => LuaManager.Instance.LuaEnv.DoString(code);
 

@@ -15,38 +15,10 @@ using Xunit;
 namespace Game.Tests
 {
     /// <summary>The UI side: watchers driven from Lua, the event system fed by Input, lists, effects, helpers.</summary>
-    public class UiTests : EngineTest
+    public class UiTests : GameTest
     {
-        readonly string folder = Path.Combine(Path.GetTempPath(), "ui-game-" + Guid.NewGuid().ToString("N"));
-        readonly string oldRoot = DrareRia.Package.PackageLoader.Root;
-        readonly string oldData = Application.persistentDataPath;
-
-        public UiTests()
-        {
-            Directory.CreateDirectory(Path.Combine(folder, "Lua"));
-            File.WriteAllText(Path.Combine(folder, "Lua", "main.lua"), "");
-            DrareRia.Package.PackageLoader.Root = folder;
-            Application.persistentDataPath = Path.Combine(folder, "persistent");
-        }
-
-        public override void Dispose()
-        {
-            DrareRia.Package.PackageLoader.Root = oldRoot;
-            Application.persistentDataPath = oldData;
-            DrareRia.Package.PackageConfig.AppStore = "";
-            base.Dispose();
-            Directory.Delete(folder, true);
-        }
-
         /// <summary>The start: GameApp boots the Lua host.</summary>
-        static void Start()
-        {
-            var boot = new GameObject("GameApp");
-            boot.SetActive(false);
-            boot.AddComponent<GameApp>();
-            boot.SetActive(true);
-            Engine.Step();
-        }
+        static void Start() => Boot();
 
         static object[] Lua(string code) => LuaManager.Instance.LuaEnv.DoString(code);
 
