@@ -8,6 +8,7 @@ using UnityEngine.AddressableAssets;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
+using static Game.Tests.UiBuild;
 
 namespace Game.Tests
 {
@@ -15,24 +16,6 @@ namespace Game.Tests
     public class UiHelpersTests : EngineTest
     {
         public override void Dispose() { DrareRia.Package.PackageConfig.AppStore = ""; base.Dispose(); }
-
-        static RectTransform Canvas()
-        {
-            var go = new GameObject("Canvas", typeof(RectTransform), typeof(Canvas), typeof(GraphicRaycaster));
-            var rt = (RectTransform)go.transform;
-            rt.sizeDelta = new Vector2(800, 600);
-            rt.localPosition = new Vector3(400, 300);
-            new GameObject("EventSystem", typeof(EventSystem));
-            return rt;
-        }
-
-        static RectTransform Ui(string name, Transform parent, params Type[] components)
-        {
-            var go = new GameObject(name, typeof(RectTransform));
-            go.transform.SetParent(parent, false);
-            foreach (var t in components) go.AddComponent(t);
-            return (RectTransform)go.transform;
-        }
 
         static Camera MainCamera()
         {

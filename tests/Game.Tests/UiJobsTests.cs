@@ -11,6 +11,7 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using XLua;
 using Xunit;
+using static Game.Tests.UiBuild;
 
 namespace Game.Tests
 {
@@ -20,24 +21,6 @@ namespace Game.Tests
         static void Start() => Boot();
 
         static object[] Lua(string code) => LuaManager.Instance.LuaEnv.DoString(code);
-
-        static RectTransform Canvas()
-        {
-            var go = new GameObject("Canvas", typeof(RectTransform), typeof(Canvas), typeof(GraphicRaycaster));
-            var rt = (RectTransform)go.transform;
-            rt.sizeDelta = new Vector2(800, 600);
-            rt.localPosition = new Vector3(400, 300);
-            new GameObject("EventSystem", typeof(EventSystem));
-            return rt;
-        }
-
-        static RectTransform Ui(string name, Transform parent, params Type[] components)
-        {
-            var go = new GameObject(name, typeof(RectTransform));
-            go.transform.SetParent(parent, false);
-            foreach (var t in components) go.AddComponent(t);
-            return (RectTransform)go.transform;
-        }
 
         static AudioClip Clip(string name, string key = null)
         {

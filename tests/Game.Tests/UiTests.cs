@@ -11,6 +11,7 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using XLua;
 using Xunit;
+using static Game.Tests.UiBuild;
 
 namespace Game.Tests
 {
@@ -21,25 +22,6 @@ namespace Game.Tests
         static void Start() => Boot();
 
         static object[] Lua(string code) => LuaManager.Instance.LuaEnv.DoString(code);
-
-        /// <summary>An 800x600 overlay canvas whose pixels are screen pixels, with a raycaster and an event system.</summary>
-        static Transform Canvas()
-        {
-            var go = new GameObject("Canvas", typeof(RectTransform), typeof(Canvas), typeof(GraphicRaycaster));
-            var rt = (RectTransform)go.transform;
-            rt.sizeDelta = new Vector2(800, 600);
-            rt.localPosition = new Vector3(400, 300);
-            new GameObject("EventSystem", typeof(EventSystem));
-            return rt;
-        }
-
-        static GameObject Ui(string name, Transform parent, params Type[] components)
-        {
-            var go = new GameObject(name, typeof(RectTransform));
-            go.transform.SetParent(parent, false);
-            foreach (var t in components) go.AddComponent(t);
-            return go;
-        }
 
         static Sprite Sprite(string name)
         {
@@ -65,7 +47,7 @@ namespace Game.Tests
             Ui("score", canvas, typeof(Text), typeof(TextValueWatcher));
             Ui("gold", canvas, typeof(Text), typeof(NumberDanceWatcher));
             Ui("icon", canvas, typeof(Image), typeof(ImageSpriteWatcher), typeof(ImageMaterialWatcher));
-            var other = Ui("other", canvas);
+            var other = Ui("other", canvas).gameObject;
             Ui("tab", canvas, typeof(InvertedActiveWatcher)).GetComponent<InvertedActiveWatcher>().InvertObject = other;
             Ui("name", canvas, typeof(Text), typeof(TextColorWatcher));
             Ui("hp", canvas, typeof(Slider), typeof(SliderValueWatcher), typeof(SliderMaxValueWatcher));
@@ -229,6 +211,29 @@ namespace Game.Tests
             Assert.Equal(0, panel.transform.localPosition.x);
             Lua("panel:OnValueChanged(4)");
             Assert.Equal(0, group.alpha);
+        }
+    }
+
+    /// <summary>UI scenes for the UI tests.</summary>
+    static class UiBuild
+    {
+        /// <summary>An 800x600 overlay canvas whose pixels are screen pixels, with a raycaster and an event system.</summary>
+        public static RectTransform Canvas()
+        {
+            var go = new GameObject("Canvas", typeof(RectTransform), typeof(Canvas), typeof(GraphicRaycaster));
+            var rt = (RectTransform)go.transform;
+            rt.sizeDelta = new Vector2(800, 600);
+            rt.localPosition = new Vector3(400, 300);
+            new GameObject("EventSystem", typeof(EventSystem));
+            return rt;
+        }
+
+        public static RectTransform Ui(string name, Transform parent, params Type[] components)
+        {
+            var go = new GameObject(name, typeof(RectTransform));
+            go.transform.SetParent(parent, false);
+            foreach (var t in components) go.AddComponent(t);
+            return (RectTransform)go.transform;
         }
     }
 }
