@@ -187,12 +187,12 @@ namespace Battle
         }
 
         /// <summary>
-        /// Stops invoke, a pending call started by behaviour.Invoke(action, delay), when the
-        /// behaviour's object is destroyed.
+        /// Ties invoke, a pending call started by behaviour.Invoke(action, delay), to the
+        /// behaviour: it runs as the behaviour's own coroutine, which stops when the behaviour is
+        /// destroyed or its object deactivated, so nothing more is needed here.
         /// </summary>
         public static void CancelInvokeWhenDestroyed(MonoBehaviour behaviour, Coroutine invoke)
         {
-            behaviour.gameObject.RequireComponent<InvokeCanceller>().Add(behaviour, invoke);
         }
 
         public static Rect RectTransformToScreenSpace(RectTransform transform, Camera cam, bool cutDecimals = false)
