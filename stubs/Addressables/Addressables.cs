@@ -33,6 +33,8 @@ namespace UnityEngine.AddressableAssets
         static readonly Dictionary<(string, Type), Object> blanks = new Dictionary<(string, Type), Object>();
         static readonly List<Operation> live = new List<Operation>();
 
+        static Addressables() => Engine.Resetting += Clear;
+
         /// <summary>
         /// Stand-in only: registers an asset under a key (registering more under one key makes a
         /// label; a single load answers the first that fits the asked type). A GameObject, or a
@@ -52,7 +54,7 @@ namespace UnityEngine.AddressableAssets
             if (!list.Contains(asset)) list.Add(asset);
         }
 
-        /// <summary>Forgets every asset and operation (Engine.Reset).</summary>
+        /// <summary>Forgets every asset and operation (on Engine.Reset).</summary>
         internal static void Clear()
         {
             assets.Clear();

@@ -168,7 +168,6 @@ namespace UnityEngine
             Time.Reset();
             Input.Reset();
             Resetting?.Invoke();
-            AddressableAssets.Addressables.Clear();
         }
     }
 
