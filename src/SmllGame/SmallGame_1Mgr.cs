@@ -132,6 +132,14 @@ namespace SmllGame
         /// </summary>
         public void ResetAllRes()
         {
+            var units = m_resParent.GetComponentsInChildren<SG1Unit>();
+            for (int i = 0; i < units.Length; i++)
+            {
+                CacheEnemy(units[i].gameObject);
+            }
+            ClearAllBullet();
+            CloseLineRender();
+            m_begin = false;
         }
 
 

@@ -51,6 +51,8 @@ namespace Game.Tests
             Assert.Equal(5L, Eval("#small1.hits"));
             Assert.Equal(0L, Eval("#small1.heroDamage"));
             Assert.Equal(0L, Eval("small1.alive"));
+            // ResetAllRes, with one more unit out: a second later no unit is out and no bullet flies.
+            Assert.Equal("0,0", Eval("table.concat(small1.left, ',')"));
         }
 
         [Fact]

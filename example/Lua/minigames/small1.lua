@@ -1,7 +1,8 @@
 -- Small game 1, the magic ball (SmllGame): builds what SmallGame_1Mgr looks up (the camera, the
 -- touch plane on layer 21, the SG1_Edge walls, the path points, the hero, the aim line and the
 -- pools), draws the aim line, then aims the hero up the field while units walk the path; prints
--- the hits and quits once every unit is gone. State for tests: the global `small1`.
+-- the hits once every unit is gone, clears the game with one more unit out (ResetAllRes) and quits
+-- a second later. State for tests: the global `small1`.
 local UE = CS.UnityEngine
 local SG = CS.SmllGame
 local C = require 'minigames.common'
@@ -103,8 +104,18 @@ C.every_frame(function()
     if (small1.spawned == 5 and alive == 0) or elapsed > 20 then
         log(string.format('%d units spawned, %d hit by bullets, %d reached the hero, %d still walking',
             small1.spawned, #small1.hits, #small1.heroDamage, alive))
-        mgr:ClearAllBullet()
-        if small1.quit then UE.Application.Quit() end
+        mgr:LoadEnemy('Enemy1', 200)   -- one unit still out when the game is cleared
+        mgr:ResetAllRes()
+        local stop = UE.Time.time + 1
+        C.every_frame(function()
+            if UE.Time.time < stop then return end
+            local res = mgr.m_resParent
+            small1.left = { res:GetComponentsInChildren(typeof(SG.SG1Unit), false).Length,
+                res:GetComponentsInChildren(typeof(SG.SG1Bullet), false).Length }
+            log(string.format('reset: one second later, units out: %d, bullets flying: %d', small1.left[1], small1.left[2]))
+            if small1.quit then UE.Application.Quit() end
+            return true
+        end)
         return true
     end
 end)
