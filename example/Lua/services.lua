@@ -1,7 +1,9 @@
 -- The services as the game's Lua reaches them (entry module `services`): a socket to the local game
 -- server stand-in, the store, a local notification, an object kept through OSS, the QC SDK bridge.
--- Quits once the socket has echoed and closed.
+-- Quits once the socket has echoed and closed and the second purchase has been answered.
 local Debug = CS.UnityEngine.Debug
+local waiting = 2
+local function done() waiting = waiting - 1; if waiting == 0 then CS.UnityEngine.Application.Quit() end end
 
 -- Sockets: NetworkManager hands connect, data and disconnect events to one Lua function.
 local server = CS.GameServer.LocalGameServer(0)
@@ -17,7 +19,7 @@ net.LuaDispatch = function(...)
     elseif v == false then
         Debug.Log("socket: disconnected")
         server:Dispose()
-        CS.UnityEngine.Application.Quit()
+        done()
     else
         Debug.Log("socket: received '" .. v .. "'")
         net:Disconnect()
@@ -27,12 +29,18 @@ net:Connect("127.0.0.1", port)
 
 -- Store: prices come from the local store; every purchase is answered unpaid.
 CS.UnityEngine.Purchasing.LocalStore.SetPrice("gem_60", "¥6.00")
+CS.UnityEngine.Purchasing.LocalStore.SetPrice("gem_300", "¥30.00")
 local iap = CS.UnityEngine.GameObject("Iap"):AddComponent(typeof(CS.DrareRia.UnityIapManager))
-iap:Initialize({ gem_60 = 0 }, false) -- product id -> ProductType (0: consumable)
+iap:Initialize({ gem_60 = 0, gem_300 = 0 }, false) -- product id -> ProductType (0: consumable)
 iap:GetProductAsync("gem_60", function(product)
     Debug.Log("store: gem_60 costs " .. product.metadata.localizedPriceString)
     iap:PurchaseProduct("gem_60", "order-1", function(store, p, err)
         Debug.Log("store: purchase of " .. p.definition.id .. " -> " .. tostring(err))
+        -- A purchase started from a purchase's callback gets its own answer.
+        iap:PurchaseProduct("gem_300", "order-2", function(store, p, err)
+            Debug.Log("store: purchase of " .. p.definition.id .. " (from gem_60's callback) -> " .. tostring(err))
+            done()
+        end)
     end)
 end)
 

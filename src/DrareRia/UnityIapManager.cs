@@ -174,10 +174,11 @@ namespace DrareRia
                 Log.Warn($"[UnityIap] OnPurchaseFailed {failedReason.productId}: {failedReason.message}");
             }
 
-            // Clears the in-flight purchase before the callback so it can start a new purchase.
+            // Clears the in-flight purchase and its callback before invoking it, so it can start a new purchase.
+            var completed = purchaseProductCompleted_;
             purchaseProduct_ = null;
-            purchaseProductCompleted_?.Invoke(AppStore, product, failureReason.ToString());
             purchaseProductCompleted_ = null;
+            completed?.Invoke(AppStore, product, failureReason.ToString());
         }
 
         /// <summary>
@@ -203,9 +204,10 @@ namespace DrareRia
             // the restore handler.
             if (productId == purchaseProduct_)
             {
+                var completed = purchaseProductCompleted_;
                 purchaseProduct_ = null;
-                purchaseProductCompleted_?.Invoke(AppStore, e.purchasedProduct, null);
                 purchaseProductCompleted_ = null;
+                completed?.Invoke(AppStore, e.purchasedProduct, null);
             }
             else
             {

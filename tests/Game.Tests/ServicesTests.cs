@@ -64,6 +64,29 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void APurchaseStartedFromAPurchaseCallbackIsAnswered()
+        {
+            LocalStore.SetPrice("gem_60", "¥6.00");
+            LocalStore.SetPrice("gem_300", "¥30.00");
+            var iap = new GameObject("iap").AddComponent<UnityIapManager>();
+            iap.Initialize(new Dictionary<string, int> { { "gem_60", 0 }, { "gem_300", 0 } }, false);
+            Engine.Step();
+            var results = new List<string>();
+            var next = new Queue<string>(new[] { "gem_300", "gem_300" });
+            UnityIapManager.PurchaseProductCompleted done = null;
+            done = (store, product, error) =>
+            {
+                results.Add(product.definition.id + ":" + (error ?? "paid"));
+                if (next.Count > 0) iap.PurchaseProduct(next.Dequeue(), "", done);
+            };
+            // The paid one is answered from ProcessPurchase, the unpaid ones from OnPurchaseFailed.
+            LocalStore.Approve("gem_60");
+            Assert.True(iap.PurchaseProduct("gem_60", "", done));
+            Engine.Run(5);
+            Assert.Equal(new[] { "gem_60:paid", "gem_300:PaymentDeclined", "gem_300:PaymentDeclined" }, results);
+        }
+
+        [Fact]
         public void NotificationsAreScheduledReplacedCancelledAndReadBack()
         {
             var center = new GameObject("notifications").AddComponent<NotificationCenter>();
