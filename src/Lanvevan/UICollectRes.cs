@@ -64,7 +64,7 @@ namespace Lanvevan
                 .SetEase(Ease.OutBack).OnComplete(() =>
             {
                 Obj.transform.DOLocalMove(Trans_ToList[to - 1].localPosition,
-                    Vector3.Distance(Trans_ToList[to - 1].localPosition, Trans_SpecFromList[from - 1].localPosition) / 1000f).OnComplete(() =>
+                    Vector3.Distance(Trans_ToList[to - 1].localPosition, (type == 1 ? Trans_FormList : Trans_SpecFromList)[from - 1].localPosition) / 1000f).OnComplete(() =>
                 {
                     Anim_Car.Play("get");
                     for (int i = 0; i < Obj.transform.childCount; i++)
@@ -88,6 +88,7 @@ namespace Lanvevan
             // Uses the sprite name stored by the last StartFly call.
             Obj.transform.GetChild(0).gameObject.GetComponent<ImageSpriteWatcher>().OnValueChanged(img);
             Obj.transform.GetChild(0).gameObject.SetActive(true);
+            Obj.gameObject.SetActive(true);
             
             Obj.transform.DOLocalMove(TransformTarget.localPosition, 1).OnComplete(() =>
             {

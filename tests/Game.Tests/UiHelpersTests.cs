@@ -100,8 +100,8 @@ namespace Game.Tests
             Assert.Equal(31, uiCam.fieldOfView);
         }
 
-        [Fact]
-        public void RewardsFlyToTheTruckAndThenToTheBag()
+        /// <summary>A reward fly on a canvas: one "from" point and one special point at 0, the truck at (300, 0), the bag at (-300, -200).</summary>
+        static UICollectRes CollectRes()
         {
             var canvas = Canvas();
             var res = Ui("res", canvas, typeof(UICollectRes)).GetComponent<UICollectRes>();
@@ -121,7 +121,13 @@ namespace Game.Tests
             var coin = UnityEngine.Sprite.Create(new Texture2D(4, 4), new Rect(0, 0, 4, 4), Vector2.zero);
             coin.name = "coin";
             Addressables.Register("coin", coin);
+            return res;
+        }
 
+        [Fact]
+        public void RewardsFlyToTheTruckAndThenToTheBag()
+        {
+            var res = CollectRes();
             res.StartFly(1, 1, 1, 1, "coin");
             Engine.RunFor(1.5f);
             var flying = res.Obj_List.Single();
@@ -134,6 +140,24 @@ namespace Game.Tests
             Engine.RunFor(1.5f);
             Assert.Equal("StageLootTip_bt", res.Anim_Play.currentState);
             Assert.True(flying == null);
+        }
+
+        [Fact]
+        public void ARewardFliesOnFromItsOwnPointAndTheSpecialRewardIsShown()
+        {
+            var res = CollectRes();
+            var from = Ui("from2", res.transform.parent);   // 1000 from the truck: the second leg takes 1 s
+            from.localPosition = new Vector3(-700, 0);
+            res.Trans_FormList.Add(from);
+            res.StartFly(1, 2, 1, 1, "coin");
+            Engine.RunFor(1.9f);
+            var flying = res.Obj_List.Single().transform;
+            Assert.NotEqual(new Vector3(300, 0), flying.localPosition);
+            Engine.RunFor(0.2f);
+            Assert.Equal(new Vector3(300, 0), flying.localPosition);
+
+            res.FlySpecialReward(1);
+            Assert.True(flying.parent.GetChild(flying.parent.childCount - 1).gameObject.activeSelf);
         }
 
         [Fact]
