@@ -172,7 +172,7 @@ namespace Battle
                 BuffMgr buffMgr = host.RequireComponent<BuffMgr>();
                 buffMgr.RemoveBuff(this.shiledDefenceBuff);
                 this.shieldNum = 0;
-                buffMgr.AddBuff(new BuffArgs() { type = BuffType.Stun, duration = 2 }, unitId);
+                unitId.unit.GetComponent<BuffMgr>().AddBuff(new BuffArgs() { type = BuffType.Stun, duration = 2 }, host.UnitId);
             }
         }
     }

@@ -103,9 +103,10 @@ namespace Battle
                                 (go.GetComponent<NamedAnimancerComponent>()).TryPlay("stand");
                                 EzPool.Despawn(go);
                             }
+                            isBeReleasing = false;
                         });
-                        // Pulling starts only when the storm object has actually spawned, and this
-                        // class never sets it back to false.
+                        // Pulling starts only when the storm object has actually spawned, and stops
+                        // when it despawns.
                         isBeReleasing = true;
                     }, true);
 

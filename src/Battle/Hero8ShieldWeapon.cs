@@ -58,7 +58,7 @@ namespace Battle
                 // Example: rebounce 0.3 on a 200 hit sends 60 to the attacker and credits it to
                 // the host's damage tally.
                 float dam = damage * weaponAttr.rebounce;
-                health.ChangeHealth(dam, out float _);
+                health.ChangeHealth(-dam, out float _);
                 BattleAgent.Instance.ShowNum(dam, attacker.unit.transform.position, false);
                 BattleAgent.Instance.CountDamages(host.UnitId, dam);
             }
