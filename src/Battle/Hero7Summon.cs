@@ -20,6 +20,18 @@ namespace Battle
             {
                 EzPool.TrySpawn(summonModel, gameObject.transform.position, (o) =>
                 {
+                    var unit = o.RequireComponent<Unit>();
+                    unit.unitTeam = host.unitTeam;
+                    unit.unitTag = host.unitTag;
+                    UtilBattle.InitAttr(o.RequireComponent<Attr>(), hostAttr, summonWeaponAttr);
+                    if (host.unitTeam == UnitTeam.Enemy)
+                    {
+                        UnitMgr.Instance.AddEnemy(o);
+                    }
+                    else
+                    {
+                        UnitMgr.Instance.AddFriend(o);
+                    }
                     var unitBehavior = o.RequireComponent<HeroDefenseBehavior>();
                     unitBehavior.enabled = false;
                     var navMeshAgent = o.GetComponent<NavMeshAgent>();

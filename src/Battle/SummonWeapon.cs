@@ -51,6 +51,7 @@ namespace Battle
         protected virtual void Summon()
         {
             var summonWeaponAttr = this.weaponAttr as SummonWeaponAttr;
+            var hostAttr = host.GetComponent<Attr>();
 
             var perAngle = 60 * Mathf.Deg2Rad;
 
@@ -58,7 +59,18 @@ namespace Battle
             {
                 EzPool.TrySpawn(summonModel, gameObject.transform.position, (go) =>
                 {
-
+                    var unit = go.RequireComponent<Unit>();
+                    unit.unitTeam = host.unitTeam;
+                    unit.unitTag = host.unitTag;
+                    UtilBattle.InitAttr(go.RequireComponent<Attr>(), hostAttr, summonWeaponAttr);
+                    if (host.unitTeam == UnitTeam.Enemy)
+                    {
+                        UnitMgr.Instance.AddEnemy(go);
+                    }
+                    else
+                    {
+                        UnitMgr.Instance.AddFriend(go);
+                    }
                 }, true);
             }
 
