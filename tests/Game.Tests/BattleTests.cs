@@ -271,5 +271,45 @@ namespace Game.Tests
             Assert.NotEmpty(EzPool.Instance.GetComponentsInChildren<MissileProjectile>(true));
             Assert.Empty(errors);
         }
+
+        [Fact]
+        public void HeroSkillsLandOnTheirTargets()
+        {
+            Scene(@"scene.heroes() scene.units:StartCheckGameLose() scene.spawner.BattleMode = B.BattleMode.Challenge
+                function foe(x, z) return scene.place('enemy1', V3(x, 0, z), 1) end
+                function stun(u) return u:GetComponent(typeof(B.BuffMgr)).stun end
+                h8, e8 = scene.place('hero8', V3(80, 0, 0), 2), foe(80, 30)
+                h10, e10 = scene.place('hero10', V3(120, 0, 0), 2), { foe(120, 2), foe(121, 2) }
+                h11, e11 = scene.place('hero11', V3(160, 0, 0), 2), foe(160, 3)
+                e11:GetComponent(typeof(B.EnemyMeleeBehavior)).isPause = true");
+            Engine.RunFor(3.5f);
+            // hero8's shield is up (3 s to 6 s): 0.3 of a 100 hit goes back to the attacker as damage.
+            Lua("scene.agent:DamageTarget(e8.UnitId, h8.UnitId, 100)");
+            Assert.Equal(970.0, Num("e8:GetComponent(typeof(B.Health)).health"), 3);
+            // hero11's 3 s storm is over: its damage stops with it.
+            var afterStorm = Num("e11:GetComponent(typeof(B.Health)).health");
+            Engine.RunFor(2f);
+            Assert.Equal(afterStorm, Num("e11:GetComponent(typeof(B.Health)).health"));
+            Assert.True(afterStorm < 1000);
+            // hero10's shield broke under its two attackers' hits: they are stunned, not the hero.
+            Assert.True(Lua<bool>("stun(h10) == 0 and stun(e10[1]) > 0 and stun(e10[2]) > 0"));
+            Assert.Empty(errors);
+        }
+
+        [Fact]
+        public void SummonsJoinTheirSummonersSideAndHero7CountsItsClones()
+        {
+            Scene(@"scene.heroes() scene.units:StartCheckGameLose() scene.spawner.BattleMode = B.BattleMode.Challenge
+                scene.place('summoner', V3.zero, 1)
+                tower = scene.place('tower1101', V3(0, 0, 8), 2) tower:GetComponent(typeof(B.TowerFireBehavior)).isPause = true
+                scene.place('hero7', V3(40, 0, 0), 2)");
+            Engine.RunFor(4f);
+            // Both summoned at 3 s: the enemy summoner's two turrets are enemies and shoot the tower;
+            // hero7's two clones are counted with it.
+            Assert.Equal(2, UnitMgr.Instance.enemies.Count(u => u.name.StartsWith("summon1")));
+            Assert.True(Num("tower:GetComponent(typeof(B.Health)).health") < 1000);
+            Assert.Equal(3, UnitMgr.Instance.FindHero7SummonCount(UnitTeam.Friend).Count);
+            Assert.Empty(errors);
+        }
     }
 }

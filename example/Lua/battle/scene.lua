@@ -150,7 +150,7 @@ function M.build()
     return M
 end
 
--- A unit from its template at pos with hp, added to a side (1 enemy, 2 friend).
+-- A unit from its template at pos with hp, added to a side (1 enemy, 2 friend); a hero's home is pos.
 function M.place(name, pos, team, hp)
     local go = UE.Object.Instantiate(M.templates[name])
     go.transform.position = pos
@@ -158,7 +158,16 @@ function M.place(name, pos, team, hp)
     local unit = go:GetComponent(typeof(B.Unit))
     go:GetComponent(typeof(B.Health)):SetHealth(hp or 1000)
     if team == 1 then M.units:AddEnemy(unit) else M.units:AddFriend(unit) end
+    local hero = go:GetComponent(typeof(B.HeroDefenseBehavior))
+    if hero then hero.initPosition = pos end
     return unit
+end
+
+-- What the summon weapon calls up: a turret whose ray aims at the other side (it joins its
+-- summoner's side).
+local function summon1()
+    M.unit('summon1', { tag = 64, agent = false, behaviour = B.TowerFireBehavior, weapons = { { class = B.RayWeapon,
+        range = 12, targetTag = 2, fields = { bullet = 'ray1' } } } })
 end
 
 -- One gun of each weapon kind on the friend side, 40 apart, each with its own bullet (as each
@@ -166,12 +175,7 @@ end
 -- enemies by kind.
 function M.guns()
     effect('hit1')
-    -- What the summon weapon calls up: a turret whose ray aims at the enemy side, as its prefab
-    -- holds it (a summon is not added to the unit lists, which would set these).
-    local enemies = UE.LayerMask()
-    enemies.value = UE.LayerMask.GetMask('Enemy')
-    M.unit('summon1', { tag = 64, agent = false, behaviour = B.TowerFireBehavior, weapons = { { class = B.RayWeapon,
-        range = 12, targetTag = 2, fields = { bullet = 'ray1', targetTeam = 1, bulletLayerMask = enemies } } } })
+    summon1()
     -- name, weapon, its fields, bullet speed, WeaponAttr class and fields. A homing shot climbs 5
     -- before it turns, so it flies about 2 s at 8; a lob advances speed^2 / distance of its arc a
     -- second (ParabolaProjectile.Init): at 30 over 8 it lands past the target within a frame.
@@ -199,6 +203,33 @@ function M.guns()
         targets[name]:GetComponent(typeof(B.EnemyMeleeBehavior)).isPause = true
     end
     return targets
+end
+
+-- Friend heroes (land, hero) with one skill weapon each, fired by their behaviour: hero8's shield
+-- (up from 3 s for 3 s, reflects 0.3), hero10's leap with its shield (broken, it stuns), hero11's
+-- storm (3 s, 10 a second within 5); a summoner of two turrets and hero7 of two clones (hero7's
+-- tag; they fight after 3 s), every 3 s, each of 200 hp.
+function M.heroes()
+    local storm = GameObject('swarmstorm')
+    storm:SetActive(false)
+    add(storm, CS.Animancer.NamedAnimancerComponent).animations = { clip('stand', 1, true) }
+    CS.UnityEngine.AddressableAssets.Addressables.Register('swarmstorm', storm)
+    summon1()
+    local defend = { [B.DefendAttr] = {}, [B.RockFirmWeaponAttr] = {} }
+    local function hero(name, w, tag, behaviour)
+        M.unit(name, { tag = tag or 2 + 32, behaviour = behaviour or B.TowerFireBehavior, weapons = { w },
+            extra = behaviour and defend })
+    end
+    local first, summons = { firstFireCd = 0 }, { initSummonCount = 2, initHealth = 200 }
+    hero('hero8', { class = B.Hero8ShieldWeapon, attr = B.Hero8ShieldWeaponAttr, fireRate = 0, duration = 3, attrFields = { initRebounce = 0.3 } })
+    hero('hero10', { class = B.Hero10Ikkitousen, attr = B.IkkitousenWeaponAttr, fireRate = 100, fireActionTime = 0.9, fields = { firstFireCd = 0, fireDuration = 1 } }, nil, B.HeroDefenseBehavior)
+    hero('hero11', { class = B.Hero11SwarmStorm, attr = B.SwarmStormWeaponAttr, fireRate = 100, fields = first, attrFields = { initStormDuration = 3 } }, nil, B.HeroDefenseBehavior)
+    hero('summoner', { class = B.SummonWeapon, attr = B.SummonWeaponAttr, fireRate = 3, fields = { summonModel = 'summon1' }, attrFields = summons }, 64)
+    hero('hero7', { class = B.Hero7Summon, attr = B.SummonWeaponAttr, fireRate = 3, fields = { summonModel = 'clone7' }, attrFields = summons }, 2 + 32 + 8192)
+    -- A clone's home: where hero7 at the origin calls it up (its weapon, 1 up).
+    M.unit('clone7', { tag = 2, behaviour = B.HeroDefenseBehavior, extra = { [B.DefendAttr] = { initAlertRange1 = 10 } },
+        weapons = { { class = B.MeleeWeapon, range = 3, fireRate = 1, targetTag = 2 } } })
+        :GetComponent(typeof(B.HeroDefenseBehavior)).initPosition = V3(0, 1, 0)
 end
 
 -- Runs fn once, on the next frame.
