@@ -25,8 +25,9 @@ net.LuaDispatch = function(...)
 end
 net:Connect("127.0.0.1", port)
 
--- Store: prices come from the local store; every purchase is answered unpaid.
+-- Store: prices come from the local store; every purchase is answered unpaid (Lua cannot approve one).
 CS.UnityEngine.Purchasing.LocalStore.SetPrice("gem_60", "¥6.00")
+Debug.Log("store: LocalStore.Approve from Lua: " .. tostring(CS.UnityEngine.Purchasing.LocalStore.Approve))
 local iap = CS.UnityEngine.GameObject("Iap"):AddComponent(typeof(CS.DrareRia.UnityIapManager))
 iap:Initialize({ gem_60 = 0 }, false) -- product id -> ProductType (0: consumable)
 iap:GetProductAsync("gem_60", function(product)

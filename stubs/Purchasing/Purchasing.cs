@@ -49,7 +49,7 @@ namespace UnityEngine.Purchasing
         public static void SetPrice(string productId, string localizedPriceString) => prices[productId] = localizedPriceString;
 
         /// <summary>Lets the next purchase of this product succeed (a test's own call; nothing else pays).</summary>
-        public static void Approve(string productId) => approved.Add(productId);
+        internal static void Approve(string productId) => approved.Add(productId);
 
         /// <summary>Product ids whose purchase succeeded and is not confirmed yet.</summary>
         public static IReadOnlyList<string> Pending => pending;
