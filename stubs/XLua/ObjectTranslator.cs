@@ -238,6 +238,11 @@ return H
             SetIfAbsent(L, meta, "__gc", gcRef);
             SetIfAbsent(L, meta, "__tostring", tostringRef);
             SetIfAbsent(L, meta, "__eq", eqRef);
+            if (type.IsArray)
+            {
+                Utils.RegisterFunc(L, meta + 1, "get_Item", l => { Push(l, ((Array)FastGetCSObj(l, 1)).GetValue(lua_tointegerx(l, 2, out _))); return 1; });
+                Utils.RegisterFunc(L, meta + 1, "set_Item", l => { ((Array)FastGetCSObj(l, 1)).SetValue(GetObject(l, 3, type.GetElementType()), lua_tointegerx(l, 2, out _)); return 0; });
+            }
             lua_getref(L, makeMetaRef);
             for (int i = 0; i < 4; i++) lua_pushvalue(L, meta + i);
             Type b = type.BaseType;

@@ -48,6 +48,7 @@ for i, p in ipairs({ v3(-4, 0, 6), v3(4, 0, 6), v3(4, 0, 2) }) do
     paths[i] = C.add(C.object('Path' .. i, root, p), SG.SG1PathPoint)
 end
 mgr.m_paths = paths
+log(string.format('%d path points, m_paths[0] is %s', mgr.m_paths.Length, mgr.m_paths[0].name))
 local heroGo = C.object('Hero', root, v3(0, 0, -8))
 mgr.m_heroParent = heroGo.transform
 local hero = C.add(heroGo, SG.SG1Hero)
