@@ -102,11 +102,11 @@ namespace DG.Tweening
             float t = d <= 0 ? 1 : Math.Min(1, (pos - delay) / d);
             Apply(Easing.Evaluate(ease, t));
             if (!active) return true;
-            onUpdate?.Invoke();
+            try { onUpdate?.Invoke(); } catch (Exception e) { Debug.LogException(e); }
             if (t < 1) return false;
             active = false;
             DOTween.active.Remove(this);
-            onComplete?.Invoke();
+            try { onComplete?.Invoke(); } catch (Exception e) { Debug.LogException(e); }
             onKill?.Invoke();
             return true;
         }

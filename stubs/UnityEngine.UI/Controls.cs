@@ -184,7 +184,7 @@ namespace UnityEngine.UI
             float hidden = cb.size[axis] - viewSize;
             float newMin = viewMin - value * hidden;
             float delta = newMin - cb.min[axis];
-            if (Mathf.Abs(delta) < 0.0001f) return;
+            if (!(Mathf.Abs(delta) > 0.0001f)) return;
             var local = axis == 0 ? new Vector3(delta, 0, 0) : new Vector3(0, delta, 0);
             content.position += View.TransformPoint(local) - View.TransformPoint(Vector3.zero);
             onValueChanged.Invoke(normalizedPosition);

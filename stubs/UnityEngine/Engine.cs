@@ -87,7 +87,7 @@ namespace UnityEngine
             Time.BeginFrame(deltaTime);
             var due = nextFrame.ToArray();
             nextFrame.Clear();
-            foreach (var a in due) a();
+            foreach (var a in due) try { a(); } catch (Exception e) { Debug.LogException(e); }
             RunStarts();
             foreach (var b in Live()) if (b is MonoBehaviour mb && mb.started) Messages.Send(mb, "FixedUpdate");
             RunStarts();
