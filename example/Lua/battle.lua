@@ -10,6 +10,10 @@ scene.agent:SetBattleInfo(B.BattleInfo(), B.BattleInfo())
 local hp = config:GetTowerInLevelByLevel(1).HP_1101
 local tower = scene.place('tower1101', UE.Vector3.zero, 2, hp)
 scene.place('barrack1', UE.Vector3(3, 0, -2), 2, hp)
+-- A healer beside the main tower, which starts 100 short (its UnitView shows the heal).
+scene.place('healer1', UE.Vector3(-3, 0, -2), 2)
+tower.gameObject:AddComponent(typeof(B.UnitView))
+tower:GetComponent(typeof(B.Health)).health = hp - 100
 
 local agent = scene.agent
 agent:SpawnEnemyEvent('+', function(id)
@@ -20,8 +24,8 @@ agent:GameOverEvent('+', function(win)
     local dealt = {}
     local e = agent.friendDamages:GetEnumerator()
     while e:MoveNext() do dealt[#dealt + 1] = string.format('%d: %g', e.Current.Key, e.Current.Value) end
-    Debug.Log(string.format('%.2f s: game over, %s; damage dealt by friend id: %s', UE.Time.time,
-        win and 'won' or 'lost', table.concat(dealt, ', ')))
+    Debug.Log(string.format('%.2f s: game over, %s; damage dealt by friend id: %s; main tower hp %g', UE.Time.time,
+        win and 'won' or 'lost', table.concat(dealt, ', '), tower:GetComponent(typeof(B.Health)).health))
     UE.Application.Quit()
 end)
 

@@ -73,6 +73,9 @@ namespace Animancer
     {
         public AnimationClip[] animations = new AnimationClip[0];
 
+        /// <summary>Plays the first animation, as Animancer's "play automatically" (on by default) does.</summary>
+        void OnEnable() { if (animations.Length > 0) Play(animations[0]); }
+
         internal override AnimationClip FindClip(object key)
         {
             if (key is string name)

@@ -83,6 +83,7 @@ local function effect(name, ui, time)
     end
     add(go, B.AutoDespawn).time = time or 1
     CS.UnityEngine.AddressableAssets.Addressables.Register(name, go)
+    return go
 end
 M.effect = effect
 
@@ -147,6 +148,17 @@ function M.build()
         tag = 2 + 64, unitType = 2, id = 1101, pos = 1, agent = false, behaviour = B.TowerSpawnSoldierBehavior,
         extra = { [B.Barrack] = { summonCount = 2, summonRebirthSpeed = 1 } }, fields = { towerLevel = 1, towerStage = 1 },
     })
+    -- A healer: its beam (Hero8HealWeapon) heals once the ReadyAnim event of its ready clip has come;
+    -- the weapon's animancer plays that clip, its first, when it is enabled.
+    add(effect('heal1', false, 60), UE.ParticleSystemRenderer)
+    local healer = M.unit('healer1', {
+        tag = 32, agent = false, behaviour = B.TowerFireBehavior,
+        weapons = { { class = B.Hero8HealWeapon, attr = B.Hero8HealWeaponAttr, damage = 20, fields = { bullet = 'heal1' },
+            attrFields = { initWeaaponCount = 1 } } },
+    })
+    local weapon = healer:GetComponentInChildren(typeof(B.Hero8HealWeapon), true)
+    weapon.outter, weapon.healAnim = weapon.transform, add(weapon.gameObject, CS.Animancer.NamedAnimancerComponent)
+    weapon.healAnim.animations = { clip('skill_ready', 0.5, false, { { 'ReadyAnim', 0.4 } }), clip('skill_stand', 1, true) }
     return M
 end
 
