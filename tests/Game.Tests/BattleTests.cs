@@ -45,6 +45,8 @@ namespace Game.Tests
             // Three grunts of 100 hp, 40 a shot: each of the main tower's nine shots is tallied
             // under its id times 100 (the first hit was once kept as 0).
             Assert.Equal(9 * 40f, BattleAgent.Instance.friendDamages[1100]);
+            // The healer, ready once its first clip has played, healed the 100 the main tower started short.
+            Assert.Equal(1000.0, UnitMgr.Instance.friends.Single(u => u.GetComponent<Attr>().pos == 0).GetComponent<Health>().health);
         }
 
         [Fact]
