@@ -30,7 +30,7 @@ namespace Game.Tests
             Lua(more);
         }
 
-        static object Lua(string code) => LuaManager.Instance.LuaEnv.DoString(code).FirstOrDefault();
+        new static object Lua(string code) => LuaManager.Instance.LuaEnv.DoString(code).FirstOrDefault();
         static T Lua<T>(string expression) => (T)Lua("return " + expression);
         static double Num(string expression) => Convert.ToDouble(Lua("return " + expression));
 

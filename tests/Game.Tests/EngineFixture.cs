@@ -78,5 +78,7 @@ namespace Game.Tests
         }
 
         protected static object Eval(string expression) => LuaManager.Instance.LuaEnv.DoString("return " + expression)[0];
+
+        protected static object[] Lua(string code) => LuaManager.Instance.LuaEnv.DoString(code);
     }
 }

@@ -9,8 +9,6 @@ namespace Game.Tests
     /// <summary>Rules of the engine, xLua and DOTween that the jobs rest on, as the game meets them.</summary>
     public class HostRulesTests : GameTest
     {
-        static object[] Lua(string code) => LuaManager.Instance.LuaEnv.DoString(code);
-
         [Fact]
         public void LuaReadsAndWritesTheArraysThatCSharpHandsIt()
         {

@@ -60,9 +60,9 @@ namespace Game.Tests
             Assert.True(errors.Count == 0, string.Join("\n", errors));
             Assert.Equal(true, Eval("connected"));
             FramesUntil("has('connected')");
-            LuaManager.Instance.LuaEnv.DoString("net:Reconnect() net:Send('hello')");
+            Lua("net:Reconnect() net:Send('hello')");
             FramesUntil("has('data hello')");
-            LuaManager.Instance.LuaEnv.DoString("server:DropClients()");
+            Lua("server:DropClients()");
             FramesUntil("has('disconnected')");
             Assert.Equal("connected,reuse failed,data hello,disconnected", Eval("table.concat(events, ',')"));
             Assert.Equal("hello", Eval("server.Received"));
@@ -72,7 +72,7 @@ namespace Game.Tests
             probe.Start();
             int closedPort = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
-            LuaManager.Instance.LuaEnv.DoString($"events = {{}} server:Dispose() net:Connect('127.0.0.1', {(short)closedPort})");
+            Lua($"events = {{}} server:Dispose() net:Connect('127.0.0.1', {(short)closedPort})");
             FramesUntil("#events > 0");
             Assert.Equal("disconnected", Eval("table.concat(events, ',')"));
         }

@@ -20,8 +20,6 @@ namespace Game.Tests
     {
         static void Start() => Boot();
 
-        static object[] Lua(string code) => LuaManager.Instance.LuaEnv.DoString(code);
-
         static AudioClip Clip(string name, string key = null)
         {
             var c = new AudioClip { name = name, length = 2 };

@@ -21,8 +21,6 @@ namespace Game.Tests
         /// <summary>The start: GameApp boots the Lua host.</summary>
         static void Start() => Boot();
 
-        static object[] Lua(string code) => LuaManager.Instance.LuaEnv.DoString(code);
-
         static Sprite Sprite(string name)
         {
             var s = UnityEngine.Sprite.Create(new Texture2D(4, 4), new Rect(0, 0, 4, 4), Vector2.zero);
