@@ -64,12 +64,9 @@ namespace Battle
                 }
 
                 var unitId = go.GetComponent<Unit>().UnitId;
-                // A dead host skips the removal timer, so the blackhole is never removed by this
-                // code.
-                if(host.UnitId.IsDead) return;
-
-                Util.RunCoroutine(this, ha.BlackholeDuration, () => {
-                    if (host.UnitId.IsDead) return;
+                // The removal timer runs on the blackhole itself, so it still runs after the host
+                // dies or is despawned.
+                Util.RunCoroutine(go.GetComponent<Unit>(), ha.BlackholeDuration, () => {
                     
                     // Removal waits for the death animation to finish so it is not cut off.
                     go.GetComponentInChildren<NamedAnimancerComponent>().TryPlay("death").Events.OnEnd = () => {
