@@ -211,11 +211,13 @@ namespace Battle
                     };
                     break;
                 case BuffType.Stun:
+                    bool stunned = false;
                     OnCreate = () =>
                     {
                         if (!Util.HasTag(unit.unitTag, UnitTag.ImmuneControl))
                         {
                             buffMgr.stun++;
+                            stunned = true;
                             // Only the first stack freezes the unit; the stun counts overlapping
                             // stuns so the unit resumes only when the last one ends.
                             if (buffMgr.stun == 1)
@@ -245,7 +247,7 @@ namespace Battle
                     };
                     OnDestroy = () =>
                     {
-                        if (!Util.HasTag(unit.unitTag, UnitTag.ImmuneControl))
+                        if (stunned)
                         {
                             buffMgr.stun--;
                             // The unit is unpaused only when the counter reaches zero.
