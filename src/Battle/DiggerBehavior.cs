@@ -84,7 +84,7 @@ namespace Battle
                 float z = Mathf.Sin(angle3) * len;
                 // Casts down from height 100 onto the Ground layer to find the ground height of
                 // the point.
-                if (Physics.Raycast(new Ray(new Vector3(x,100,z),Vector3.down),out var hit,(int)groundLayerMask))
+                if (Physics.Raycast(new Ray(new Vector3(x,100,z),Vector3.down),out var hit,Mathf.Infinity,(int)groundLayerMask))
                 {
                     temp = hit.point;
                 }
