@@ -19,6 +19,10 @@ namespace Battle
         /// </summary>
         private Dictionary<PoolType,int> spawnedCounts=new Dictionary<PoolType,int>();
         private Dictionary<PoolType,int> spawnedCountLimts=new Dictionary<PoolType,int>();
+        /// <summary>
+        /// Live objects from forced spawns, which were not counted and so are not decremented.
+        /// </summary>
+        private HashSet<GameObject> forcedSpawns=new HashSet<GameObject>();
         public bool enableHideNode=true;
         private List<PoolInfo> poolInfos = new List<PoolInfo>();
         private Dictionary<string, Pool> poolDictionary = new Dictionary<string, Pool>();
@@ -201,6 +205,8 @@ namespace Battle
             void TrySpawnPoolObj()
             {
                 var spawned = Spawn(poolName, position, rotate, parent);
+                if(mustSpawn&&spawned!=null)
+                    Instance.forcedSpawns.Add(spawned);
                 spawnedCallback?.Invoke(spawned);
             }
 
@@ -347,7 +353,7 @@ namespace Battle
             // The root is returned first and so is marked pooled, so the child loop below skips
             // it.
             Instance.ReturnObjectToPool(go);
-            if(go.GetComponent<AutoDespawn>()!=null)
+            if(!Instance.forcedSpawns.Remove(go)&&go.GetComponent<AutoDespawn>()!=null)
             {
                 PoolType poolType;
                 // The type is inferred from components: audio first, then UI, otherwise effect,
@@ -372,7 +378,7 @@ namespace Battle
                 if (!item.isPooled)
                 {
                     Instance.ReturnObjectToPool(item.gameObject);
-                    if(item.GetComponent<AutoDespawn>()!=null)
+                    if(!Instance.forcedSpawns.Remove(item.gameObject)&&item.GetComponent<AutoDespawn>()!=null)
                     {
                         PoolType poolType;
                         if(item.GetComponent<AudioSource>()!=null)
