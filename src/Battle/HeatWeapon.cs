@@ -26,7 +26,7 @@ namespace Battle
             var damage = weaponAttr.damageRate;
             if(attr.specArtifact)
             {
-                if (unit.unit.unitTag == UnitTag.Air)
+                if ((unit.unit.unitTag & UnitTag.Air) == UnitTag.Air)
                 {
                     damage *= (1 + DamagePercent);
                 }
