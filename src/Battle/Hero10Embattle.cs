@@ -226,6 +226,13 @@ namespace Battle
             {
                 StopCoroutine(delayCoroutine);
             }
+
+            if (isRecovery)
+            {
+                isRecovery = false;
+                host.RequireComponent<BuffMgr>().RemoveBuff(invincibleBuff);
+                heroDefence.enabled = true;
+            }
         }
     }
 }
