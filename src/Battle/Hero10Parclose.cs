@@ -89,6 +89,7 @@ namespace Battle
             if (Time.time - lastStartFireTime >= fireActionTime && !fired)
             {
                 fired = true;
+                isDestroy = false;
                 ParcloseWeaponAttr parAttr = (ParcloseWeaponAttr) weaponAttr;
                 RockFirmWeaponAttr rockAttr = host.GetComponentInChildren<RockFirmWeaponAttr>();
                 // 屏障 + 屏障专属属性 + 磐石之阵
