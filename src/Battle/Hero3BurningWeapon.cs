@@ -61,7 +61,7 @@ namespace Battle
             }
 
             // The skill ends only on arrival, within 0.5 units.
-            if(isGohome && agent.remainingDistance < 0.5)
+            if(isGohome && !agent.pathPending && agent.remainingDistance < 0.5)
             {
                 StopFire();
                 anim.TryPlay("stand");
