@@ -107,13 +107,14 @@ namespace Battle
                     bulletGos.Add(go);
                 }, true);
             }
-            bulletCountNum = targets.Count;
+            bulletCountNum = Mathf.Max(bulletCountNum, targets.Count);
             // Beams beyond the current target count are hidden, not despawned, so they can be
             // reused later.
             for (int i = 0; i < bulletGos.Count - targets.Count; i++)
             {
                 bulletGos[i + targets.Count].SetActive(false);
             }
+            bool canHeal = lastFireTime + weaponAttr.fireRate <= Time.time;
             for (int i = 0; i < targets.Count && i < bulletGos.Count; i++)
             {
                 var target = targets[i];
@@ -128,9 +129,9 @@ namespace Battle
                 effRender.transform.position = sp;
                 effRender.transform.LookAt(ep);
 
-                // One shared lastFireTime is reset inside the loop, so only the first target in a
-                // tick is healed. The others wait for later ticks.
-                if (lastFireTime + weaponAttr.fireRate <= Time.time)
+                // One shared lastFireTime is checked once per tick, so every target in a
+                // tick is healed together.
+                if (canHeal)
                 {
                     var unit = target.unit;
                     target.unit.GetComponent<UnitView>().ShowHeal();
@@ -174,12 +175,12 @@ namespace Battle
             Health GetLeastLossUnit()
             {
                 Health leastHealth = null;
-                double lose = 0;
+                double lose = double.MaxValue;
                 foreach (var health in healths)
                 {
                     var newLose = health.maxHealth - health.health;
-                    // The >= lets a unit with zero loss still be chosen over the null start.
-                    if (newLose >= lose)
+                    // Starting from MaxValue lets any unit be chosen over the null start.
+                    if (newLose < lose)
                     {
                         lose = newLose;
                         leastHealth = health;
@@ -209,11 +210,8 @@ namespace Battle
                         {
                             leastHealth = GetLeastLossUnit();
                         }
-                        else
-                        {
-                            healths.Remove(leastHealth);
-                            leastHealth = health;
-                        }
+                        healths.Remove(leastHealth);
+                        leastHealth = GetLeastLossUnit();
                     }
                 }
             }
