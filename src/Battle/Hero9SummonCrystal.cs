@@ -88,10 +88,10 @@ namespace Battle
                     continue;
                 }
                 var pos = enemy.transform.position;
-                // Positions are shifted by half the width to count from 0. CeilToInt puts x = -8
+                // Positions are shifted by half the width to count from 0. FloorToInt puts x = -8
                 // in cell 0 and x = 2 in cell 1; cells outside the grid are skipped.
-                int x = Mathf.CeilToInt((pos.x + width / 2) / cellSize);
-                int y = Mathf.CeilToInt((pos.z + width / 2) / cellSize);
+                int x = Mathf.FloorToInt((pos.x + width / 2) / cellSize);
+                int y = Mathf.FloorToInt((pos.z + width / 2) / cellSize);
                 if (x < 0 || x >= gridCount || y < 0 || y >= gridCount) continue;
                 var oldCount = counts[x][y];
                 counts[x][y] += 1;
