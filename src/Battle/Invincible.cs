@@ -9,6 +9,7 @@ namespace Battle
         public float cd;
 
         float lastTime;
+        bool applied;
         /// <summary>
         /// Reset clears duration and disables the component. Invincibility therefore needs duration
         /// set above zero and enabled turned back on.
@@ -24,6 +25,7 @@ namespace Battle
 
         private void OnDisable()
         {
+            StopInvicible();
             this.Reset();
         }
 
@@ -53,8 +55,8 @@ namespace Battle
             }
             else if (time >= duration)
             {
-                // StopInvicible is reached on every frame of the off phase, so bm.invincible drops
-                // by one on each of those frames.
+                // StopInvicible is reached on every frame of the off phase, but bm.invincible drops
+                // by one only on the first of those frames.
                 StopInvicible();
             }
         }
@@ -62,6 +64,7 @@ namespace Battle
         void StartInvicible()
         {
             lastTime = Time.time;
+            applied = true;
             var bm = this.gameObject.RequireComponent<BuffMgr>();
             bm.ReplaceMat("Invincible");
             // invincible is a counter, so other sources can hold it at the same time.
@@ -70,6 +73,9 @@ namespace Battle
 
         void StopInvicible()
         {
+            if (!applied)
+                return;
+            applied = false;
             var bm = this.gameObject.RequireComponent<BuffMgr>();
             bm.ResetMat();
             bm.invincible--;
