@@ -7,6 +7,7 @@ namespace Battle
         private float fireLength;
         private float hostRaduis;
         protected bool fired;
+        private bool comboReady;
 
         /// <summary>
         /// The reach is measured on the ground plane: range plus both radii, each scaled by
@@ -70,6 +71,7 @@ namespace Battle
         {
             base.StartFire();
             fired = false;
+            comboReady = false;
         }
 
         // 近战武器攻击动作
@@ -92,21 +94,16 @@ namespace Battle
                     var t = host.transform;
                     EzPool.TrySpawn(impact, t.position + t.forward);
                 }
-            }
-            lastFireTime = Time.time;
-            if (attr.comboRate > 0 && isNormalAttack)
-            {
-                int rate = UnityEngine.Random.Range(0, 100);
-                // A combo resets the cooldown for one immediate extra attack; hitCombo prevents a
-                // combo from chaining into another combo.
-                if (!attr.hitCombo && rate < attr.comboRate * 100)
+                if (attr.comboRate > 0 && isNormalAttack)
                 {
-                    lastFireTime = -999;
-                    attr.hitCombo = true;
-                    return;
+                    int rate = UnityEngine.Random.Range(0, 100);
+                    // A combo resets the cooldown for one immediate extra attack; hitCombo prevents a
+                    // combo from chaining into another combo.
+                    comboReady = !attr.hitCombo && rate < attr.comboRate * 100;
+                    attr.hitCombo = comboReady;
                 }
-                attr.hitCombo = false;
             }
+            lastFireTime = comboReady ? -999 : Time.time;
         }
     }
 }
