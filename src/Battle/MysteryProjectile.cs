@@ -33,7 +33,7 @@ namespace Battle
             var finalDirect = Quaternion.AngleAxis(
                 Random.Range(0, 360f),
                 axis2) *
-                          (Quaternion.AngleAxis(coneSlant, axis1) * Vector3.forward);
+                          (Quaternion.AngleAxis(coneSlant, axis1) * direct);
             var dis = Vector3.Distance(startPosition, endPosition);
             // With lenRate 0.5 and a 20-unit shot, the control point is 10 units from the muzzle.
             controlPoint = startPosition + finalDirect * (dis * lenRate);
@@ -63,10 +63,7 @@ namespace Battle
 
         protected override void Update()
         {
-            // time is advanced here and again in Fly, so the curve and the lifetime run at twice
-            // real time.
-            time += Time.deltaTime;
-
+            // time is advanced in Fly, so the curve and the lifetime run at real time.
             if (time >= lifeTime)
             {
                 DespawnSelf();
