@@ -29,6 +29,7 @@ namespace Battle
             targetTag = weapon.targetTag;
             excludeTargetTag = weapon.excludeTargetTag;
             timer = 0;
+            catapultNum = 0;
             // Pooled instances are disabled on despawn; Init turns Update back on for reuse.
             enabled = true;
             velocity = transform.forward * weapon.weaponAttr.bulletSpeed;
