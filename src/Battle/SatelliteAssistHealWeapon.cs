@@ -235,8 +235,16 @@ namespace Battle
             {
                 for (int i = 0; i < chooseUnitHealths.Count; i++)
                 {
+                    if (chooseUnitHealths[i] == null)
+                    {
+                        continue;
+                    }
                     UnitId unitId = chooseUnitHealths[i].GetComponent<Unit>().UnitId;
                     GameObject bullet = bulletGoList[i];
+                    if (unitId == null || unitId.IsDead)
+                    {
+                        continue;
+                    }
                     Vector3 endPos = unitId.unit.GetPosition(GetSeed());
                     if (bullet != null && bullet.activeSelf && unitId != null && !unitId.IsDead)
                     {
