@@ -210,6 +210,7 @@ namespace Battle
                 if (heroUnit == null || heroUnit.UnitId == null || heroUnit.UnitId.IsDead)
                 {
                     isParticleExist = false;
+                    isFlying = false;
                     StopAllCoroutines(); //如果发现开火的目标死亡了，则恢复之前的动作，然后停止运行携程，避免又过了一段时间后又运行之前携程里满含的动作。
                     aircraftBehavior.isAnotherMove = false;
                     if (anim != null)
