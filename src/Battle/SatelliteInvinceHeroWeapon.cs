@@ -43,11 +43,11 @@ namespace Battle
             base.OnEnable();
             first = true; //第一次发射
             bulletLineScale = Vector3.one;
-            // Beams are spawned on every enable and appended to the lists, so repeated enables
-            // grow them beyond unitCount.
+            // Beams are spawned only to fill the lists up to unitCount, so repeated enables
+            // reuse the beams already held.
             satelliteBehavior = host.GetComponent<SatelliteAircraftBehavior>();
             SatelliteInvinceHeroWeaponAttr satelliteInvinceHeroWeaponAttr = (SatelliteInvinceHeroWeaponAttr)weaponAttr;
-            for (int i = 0; i < satelliteInvinceHeroWeaponAttr.unitCount; i++)
+            for (int i = bulletGoList.Count; i < satelliteInvinceHeroWeaponAttr.unitCount; i++)
             {
                 EzPool.TrySpawn(bullet, Vector3.zero, (GameObject go) =>
                 {
