@@ -80,6 +80,7 @@ namespace Battle
                 isFiring = true;
                 // Reset to the friendly tower before the PvP switch below.
                 checkPos = new Vector2(0, 0);
+                mainTowerPos = new Vector3(0, 12, 0);
                 friends = UnitMgr.Instance.friends;
                 if (Spawner.Instance.IsPvp && targetTeam == UnitTeam.Friend)
                 {
