@@ -195,6 +195,10 @@ namespace Battle
                 for (int i = 0; i < noControlFriends.Count; i++)
                 {
                     // Runs whenever targets remain, re-aiming each beam at its target every frame.
+                    if (noControlFriends[i] == null || noControlFriends[i].UnitId == null || noControlFriends[i].UnitId.IsDead)
+                    {
+                        continue;
+                    }
                     UnitId unitId = noControlFriends[i].GetComponent<Unit>().UnitId;
                     GameObject bulletGo = bulletGoList[i];
                     Vector3 targetPos = unitId.unit.GetPosition(GetSeed());
