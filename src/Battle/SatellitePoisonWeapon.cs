@@ -80,7 +80,7 @@ namespace Battle {
                 // The bullet spawns after the same two seconds as the move tween, so it fires once
                 // the craft is overhead.
                 Util.RunCoroutine(this, time, () => {
-                    var lookRot = Quaternion.LookRotation(weaponTarget.transform.position);
+                    var lookRot = Quaternion.LookRotation(weaponTarget.transform.position - outters[0].position);
                     SpawnBullet(outters[0], lookRot); 
                 });
             }
