@@ -71,6 +71,7 @@ namespace Battle {
                 }
                 isStartFlyToGround = true;
                 isEndGround = false;
+                fired = true;
                 var satelliteRay2WeaponAttr = (SatelliteRay2WeaponAttr)weaponAttr;
                 // After the duration the descent stops and movement control is returned.
                 Util.RunCoroutine(this, satelliteRay2WeaponAttr.duration, () =>
