@@ -30,6 +30,8 @@ public class SatelliteRayNormalWeapon : RayWeapon
         aircraftBehavior.isAnotherMove = true;
         isFiring                       = true;
         {
+            bool canDamage = lastFireTime + weaponAttr.fireRate <= Time.time;
+            bool dealtDamage = false;
             for (int i = 0; i < bulletCount; i++) {
                 var outter = outters[i];
                 if (!string.IsNullOrEmpty (bullet)) {
@@ -52,12 +54,16 @@ public class SatelliteRayNormalWeapon : RayWeapon
                         }
                         // Damage is dealt at most once per fireRate, while the visual beam updates
                         // every frame.
-                        if (lastFireTime + weaponAttr.fireRate <= Time.time) {
+                        if (canDamage) {
                             OnBulletHit (hit, towerGun.rotation, i);
-                            lastFireTime = Time.time;
+                            dealtDamage = true;
                         }
                     }
                 }
+            }
+
+            if (dealtDamage) {
+                lastFireTime = Time.time;
             }
 
             // Ammo counts seconds of firing; at zero the beam reloads and stops.
