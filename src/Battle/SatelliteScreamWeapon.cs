@@ -68,12 +68,13 @@ namespace Battle {
                         float exploseRange = enemyweaponAttr.exploseRange;
                         // With rangeRate 0.3, a range of 10 becomes 7. Values of rangeRate above 1
                         // make the range negative.
+                        float removedRange = satelliteScreamWeaponAttr.rangeRate * exploseRange;
                         enemyweaponAttr.exploseRange = (1 - satelliteScreamWeaponAttr.rangeRate) * exploseRange;//直接修改范围
-                        // Each weapon restores the value it held before this shrink. If another
-                        // shrink overlaps, the older value wins.
+                        // Each weapon gets back the amount this shrink removed, so overlapping
+                        // shrinks undo each other in any order.
                         Util.RunCoroutine(this, satelliteScreamWeaponAttr.duration, () =>
                         {
-                            enemyweaponAttr.exploseRange = exploseRange;
+                            enemyweaponAttr.exploseRange += removedRange;
                         });
                     }
                 }
