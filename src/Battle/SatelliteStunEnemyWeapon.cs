@@ -139,6 +139,11 @@ namespace Battle {
                         if(enemy == null || enemy.UnitId.IsDead || Util.HasTag(enemy.unitTag, UnitTag.Air))
                             continue;
                         var enemyPos = enemy.transform.position;
+                        enemy.RequireComponent<BuffMgr>().AddBuff(new BuffArgs
+                        {
+                            type = BuffType.Stun,
+                            duration = weaponAttr.duration
+                        });
                         var lookAt = host.transform.position;
                         // Enemies are pulled to 2 units below the craft.
                         lookAt.y = host.transform.position.y - 2;
