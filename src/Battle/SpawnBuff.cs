@@ -58,11 +58,12 @@ namespace Battle
                 isReleased = false;
                 EzPool.TrySpawn(name, Vector3.zero, Quaternion.identity, parent, (go) =>
                 {
-                    // The spawned object goes straight back to the pool, and isLoading is left
-                    // set.
+                    // The spawned object goes straight back to the pool, and isLoading is
+                    // cleared.
                     if (isReleased)
                     {
                         //加载前被释放了
+                        isLoading = false;
                         EzPool.Despawn(go);
                         return;
                     }
