@@ -20,7 +20,8 @@ namespace Battle
         /// </summary>
         public void Reset()
         {
-            range_obj.gameObject.SetActive(false);
+            if (range_obj != null)
+                range_obj.gameObject.SetActive(false);
 
             int groundMask = LayerMask.GetMask("Ground");
             Vector3 start = transform.position;
