@@ -68,9 +68,9 @@ namespace Battle
                     continue;
                 }
 
-                // The Vector3s convert to Vector2 by dropping z, so this distance uses x and y,
-                // unlike the x-z distance in UnitHealBehavior.
-                float distance = Vector2.Distance(enemy.transform.position, transform.position);
+                // This distance uses x and z on the ground plane,
+                // like the x-z distance in UnitHealBehavior.
+                float distance = Vector2.Distance(new Vector2(enemy.transform.position.x, enemy.transform.position.z), new Vector2(transform.position.x, transform.position.z));
                 BuffMgr buffMgr = enemy.GetComponent<BuffMgr>();
                 // Only enemies without the buff receive it, so the 2s immunity is not refreshed
                 // until it expires.
