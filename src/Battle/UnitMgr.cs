@@ -630,8 +630,8 @@ namespace Battle
             bool TargetFirstTaunt2(List<Unit> targets)
             {
                 // Recounted from the candidate list instead of the field totalTaunt, so the weight
-                // only covers units that carry unitTag and lack excludeTag. Dead, invisible,
-                // excluded or out-of-range units still add to it.
+                // only covers visible, non-excluded, in-range units that carry unitTag and lack
+                // excludeTag. Dead units still add to it.
                 int totalTaunt = 0;
                 for (int i = 0; i < targets.Count; i++)
                 {
@@ -639,6 +639,12 @@ namespace Battle
                     if (Util.HasTag(it.unitTag, unitTag))
                     {
                         if (Util.HasTag(it.unitTag, excludeTag))
+                            continue;
+                        if (it.unitTag.HasFlag(UnitTag.Invisible))
+                            continue;
+                        if (exclude != null && exclude.Contains(it.UnitId))
+                            continue;
+                        if (Vector2.Distance(it.transform.position.ToVector2(), center.ToVector2()) > range)
                             continue;
                         Attr attr = it.GetComponent<Attr>();
                         totalTaunt += attr.taunt;
