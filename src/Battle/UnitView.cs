@@ -207,7 +207,8 @@ namespace Battle
                     showTimes.Remove(go);
                 }
             }
-            if (showTimes.Count == 0)
+            // Turning off despawns every effect, so it waits while an untimed blessing is up.
+            if (showTimes.Count == 0 && attackBlessGo == null && hpBlessGo == null && assistBlessGo == null)
             {
                 enabled = false;
             }
