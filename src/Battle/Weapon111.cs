@@ -108,13 +108,12 @@ namespace Battle
         #region 附带判定
         private void WaitSecondsForDamage(RaycastHit hit)
         {
-            // Damages every unit within 1 unit of the stored hit point. There is no target-tag
-            // check.
+            // Damages every unit within 1 unit of the stored hit point that carries the target tag.
             int count = Physics.OverlapSphereNonAlloc(hit.point, 1f, Weapon.colliders, bulletLayerMask);
             for (int i = 0; i < count && i < Weapon.colliders.Length; i++)
             {
                 Unit unit = Weapon.colliders[i].GetComponentInParent<Unit>();
-                if (unit != null)
+                if (unit != null && (unit.unitTag & targetTag) != 0)
                 {
                     var dps = weaponAttr.damageRate > 0 ? attr.damage * weaponAttr.damageRate : weaponAttr.damage;
                     dps *= attr.attack;
