@@ -459,6 +459,11 @@ namespace Battle
                     var layerEffects = lasers[j];
                     foreach (var v in layerEffects)
                     {
+                        if (v.end.unitId == null || v.end.unitId.IsDead)
+                        {
+                            continue;
+                        }
+
                         var start = v.start.GetPosition();
                         var end = v.end.GetPosition();
                         RaycastHit hit = new RaycastHit();
