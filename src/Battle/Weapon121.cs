@@ -111,6 +111,7 @@ namespace Battle
                         weaponAttr.range, host.transform.position);
                     if (enemy == null || enemy.IsDead)
                     {
+                        catapultNum = 0;
                         return;
                     }
 
