@@ -39,6 +39,10 @@ namespace Battle
             if (burstsBulletCount != 0)
             {
                 brustCount += 1;
+                if (brustCount > burstsBulletCount)
+                {
+                    brustCount = 0;
+                }
             }
             attackCount += 1;
         }
