@@ -65,6 +65,10 @@ namespace Battle
                     // OnBulletHit方法需要
                     this.damageDict[projectile] = damage.Value * weaponAttr.damageRate;
                 }
+                else
+                {
+                    this.damageDict.Remove(projectile);
+                }
             }, true, PoolType.Effect);
         }
 
