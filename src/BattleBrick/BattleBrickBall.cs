@@ -172,7 +172,7 @@ namespace BattleBrick
             }
 
             // 随机左右30度 发射一条球
-            var speed = Quaternion.AngleAxis(Random.Range(-30f, 30f), Vector3.up) * CurSpeed();
+            var speed = Quaternion.AngleAxis(Random.Range(-30f, 30f), Vector3.forward) * CurSpeed();
 
             var pos = transform.position;
             BattleBrickMgr.Instance.CreateBallByType(pos, speed, BallType.Purple);
