@@ -114,6 +114,12 @@ namespace BattleBrick
 
         public void RestartGame(int ballNum)
         {
+            if (m_shotBallCoroutine != null)
+            {
+                StopCoroutine(m_shotBallCoroutine);
+                m_shotBallCoroutine = null;
+            }
+
             for (int i = 0; i < m_moveBall.Count; i++)
             {
                 m_moveBall[i].Cache();
@@ -359,7 +365,10 @@ namespace BattleBrick
         private void BeginNextRound()
         {
             // 塔下落
-            m_towerParent.position = m_dropPos;
+            if (m_haveSetFirstDropPos)
+            {
+                m_towerParent.position = m_dropPos;
+            }
 
             ClearAllWaitBuff();
 
