@@ -13,7 +13,11 @@ public class CameraSeaChecker : MonoBehaviour
     public void Awake()
     {
         tr = Camera.main;
-        originPure = 0;
+        if (mat != null)
+        {
+            originPure = mat.GetFloat("_Pure");
+            originTile = mat.GetFloat("_Tile");
+        }
     }
     void OnDestroy()
     {
