@@ -85,6 +85,8 @@ namespace DrareRia.Audio
 
         }
 
+        private AsyncOperationHandle<AudioClip> musicHandle;
+
         public void PlayMusic(string music)
         {
             // The clip is loaded by the address "UISound/<name>.mp3"; a failed load leaves the
@@ -98,12 +100,18 @@ namespace DrareRia.Audio
             Debug.Log($"load {handle.Status}");
             if (handle.Status != AsyncOperationStatus.Succeeded)
             {
+                Addressables.Release(handle);
                 return;
             }
 
             AudioClip audioClip = handle.Result;
             musicAudioSource.clip = audioClip;
             musicAudioSource.Play();
+            if (musicHandle.IsValid())
+            {
+                Addressables.Release(musicHandle);
+            }
+            musicHandle = handle;
         }
 
         public void StopMusic()
