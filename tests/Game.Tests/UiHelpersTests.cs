@@ -94,7 +94,7 @@ namespace Game.Tests
             zoom.Dampening = -1;
             zoom.ZoomA(-10);
             Engine.Step();
-            Assert.Equal(40, uiCam.fieldOfView);   // 60 - 10 at once, and again from the queue
+            Assert.Equal(50, uiCam.fieldOfView);   // 60 - 10, eased in from the queue
             zoom.ZoomA(-100);
             Engine.Step();
             Assert.Equal(31, uiCam.fieldOfView);

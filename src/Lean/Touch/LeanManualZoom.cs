@@ -48,8 +48,6 @@ namespace Lean.Touch
 
         public void Zoom(float value)
         {
-            SetZoom(Target.fieldOfView + value);
-
             if (ScaleByTime)
             {
                 value *= Time.deltaTime;
