@@ -54,13 +54,22 @@ public class MapEditorWaves : MonoBehaviour
         });
         bt_pase.onClick.AddListener(delegate()
         {
-            // Copies wave values into new objects, but keeps the original wave numbers; pasting
-            // into a level that already has one of them makes the row rebuild throw on the
-            // duplicate key. It throws with nothing copied.
-            foreach(MapEditorSavedLevel.Wave wave in MapEditor.copy_level.waves)
+            // Copies wave values into new objects, keeping the original wave numbers unless the
+            // level already has one of them, in which case the next free number is used. The
+            // copied list is read first, so a level can be pasted into itself.
+            // It throws with nothing copied.
+            foreach(MapEditorSavedLevel.Wave wave in MapEditor.copy_level.waves.ToArray())
             {
                 MapEditorSavedLevel.Wave new_wave = new MapEditorSavedLevel.Wave();
                 new_wave.wave = wave.wave;
+                foreach(MapEditorSavedLevel.Wave level_wave in level_obj.waves)
+                {
+                    if(level_wave.wave == new_wave.wave)
+                    {
+                        new_wave.wave = NextWaveNumber();
+                        break;
+                    }
+                }
                 new_wave.eId = wave.eId;
                 new_wave.eNum = wave.eNum;
                 new_wave.timeS = wave.timeS;
@@ -98,6 +107,19 @@ public class MapEditorWaves : MonoBehaviour
         }
         // Rebuilds the rows; the strength total is left as it was.
         RefreshWaves();
+    }
+
+    private int NextWaveNumber()
+    {
+        int next_wave = level_obj.waves.Count + 1;
+        foreach(MapEditorSavedLevel.Wave wave in level_obj.waves)
+        {
+            if(wave.wave >= next_wave)
+            {
+                next_wave = wave.wave + 1;
+            }
+        }
+        return next_wave;
     }
 
     private void RefreshWaves()
