@@ -139,7 +139,7 @@ public static class Timer
                         float nextTi = clock.start + clock.tick * clock.interval;
                         // Reschedules relative to the current wheel time, using the gap left to
                         // the ideal time.
-                        Core.Add(timer, sessionId, (uint)Mathf.FloorToInt((nextTi - time) * precision));
+                        Core.Add(timer, sessionId, (uint)Mathf.Max(0, Mathf.FloorToInt((nextTi - time) * precision)));
                     }
                     else
                         session.Remove(sessionId);
