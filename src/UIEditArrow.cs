@@ -107,11 +107,14 @@ public class UIEditArrow : MonoBehaviour
 
     /// <summary>
     /// One cycle: play the drag animation forward while moving start to end over 2 s after 0.3 s,
-    /// then play it backward and hold at the end for 0.3 + 0.3 s before repeating. Only OnDisable's
-    /// DOKill stops it.
+    /// then play it backward and hold at the end for 0.3 + 0.3 s before repeating. Only a DOKill
+    /// stops it: OnDisable's, or the one a new start of the loop begins with.
     /// </summary>
     public void LoopMoving()
     {
+        if (UiTips == null)
+            return;
+        UiTips.transform.DOKill();
         if(Anim_Tips)
         {
             Anim_Tips["FingerDragTower"].time = 0;
