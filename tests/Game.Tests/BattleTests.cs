@@ -163,6 +163,52 @@ namespace Game.Tests
             Engine.RunFor(2f);
             Assert.Equal(975.0, Num("h.health"));
             Assert.False(Lua<bool>("m:HasBuff(B.BuffType.Poison) or m:HasBuff(B.BuffType.Heal)"));
+            // A stun that outlasts the start of an immunity still ends with its time.
+            Lua("buff(B.BuffType.Stun, 1) buff(B.BuffType.ImmuneControl, 2)");
+            Engine.RunFor(1.1f);
+            Assert.Equal(0.0, Num("m.stun"));
+            Assert.Empty(errors);
+        }
+
+        [Fact]
+        public void AHealerHealsItsMostInjuredAlliesTogetherAndReusesItsBeams()
+        {
+            Scene(@"scene.agent:SetBattleInfo(B.BattleInfo(), B.BattleInfo())
+                healer = scene.place('healer1', V3(0, 0, -3), 2)
+                healer:GetComponentInChildren(typeof(B.Hero8HealWeaponAttr)).weaponCount = 2
+                function tower(x, hp) local t = scene.place('tower1101', V3(x, 0, 0), 2) t:GetComponent(typeof(B.TowerFireBehavior)).isPause = true
+                    t:GetComponent(typeof(B.Health)).health = hp return t:GetComponent(typeof(B.Health)) end
+                a, b, c = tower(3, 990), tower(6, 900), tower(9, 800)");
+            // Ready at 0.4 s, then 20 every 0.5 s to the two most injured together.
+            Engine.RunFor(1.2f);
+            Assert.Equal((990.0, 940.0, 840.0), (Num("a.health"), Num("b.health"), Num("c.health")));
+            // a and c are full: one beam is hidden, then shown again when a is hurt.
+            Lua("a.health, c.health = a.maxHealth, c.maxHealth");
+            Engine.RunFor(0.2f);
+            Lua("a.health = 900");
+            Engine.RunFor(1f);
+            Assert.Equal(2, EzPool.Instance.GetComponentsInChildren<PoolObject>(true).Count(p => p.poolName == "heal1"));
+            Assert.Empty(errors);
+        }
+
+        [Fact]
+        public void ABlackholeIsRemovedAfterItsTimeAlsoWhenItsCasterHasDied()
+        {
+            Scene(@"scene.unit('blackhole1', { tag = 2, agent = false, behaviour = B.BlackholeBehavior,
+                    clips = { scene.clip('stand', 1, true), scene.clip('death', 0.3) }, extra = { [B.BlackholeAttr] = {} } })
+                scene.unit('caster', { tag = 2 + 64, agent = false, behaviour = B.TowerFireBehavior, weapons = { { class = B.BlackholeWeapon } },
+                    extra = { [B.BlackholeAttr] = { initBlackholeDuration = 1 } } })
+                caster = scene.place('caster', V3.zero, 2) caster:GetComponent(typeof(B.TowerFireBehavior)).isPause = true");
+            var caster = Lua<Unit>("caster");
+            caster.GetComponentInChildren<BlackholeWeapon>().OnBulletHit(null, new RaycastHit { point = new Vector3(0, 0, 5) }, Quaternion.identity);
+            Engine.Step();
+            var hole = Assert.Single(UnitMgr.Instance.friends, u => u.name.StartsWith("blackhole1"));
+            // The caster dies and returns to the pool, as a despawned unit does.
+            UnitMgr.Instance.RemoveFriend(caster.gameObject);
+            caster.gameObject.SetActive(false);
+            Engine.RunFor(1.5f);
+            Assert.DoesNotContain(hole, UnitMgr.Instance.friends);
+            Assert.False(hole.gameObject.activeSelf);
             Assert.Empty(errors);
         }
 
@@ -199,6 +245,11 @@ namespace Game.Tests
             Lua("scene.pool:CheckExpireObj(0.5, 0.5)");
             Engine.RunFor(1.2f);
             Assert.Single(EzPool.Instance.GetComponentsInChildren<PoolObject>(true));
+            // Forced spawns are not counted, and their return does not loosen the limit.
+            Lua("got = {} for i = 1, 3 do B.EzPool.TrySpawn('birth1', V3.zero, function() end, true) end");
+            Engine.RunFor(1.1f);
+            Lua("spawn() spawn() spawn()");
+            Assert.Equal("true,true,false", Lua("local t = {} for _, g in ipairs(got) do t[#t + 1] = tostring(g ~= false) end return table.concat(t, ',')"));
             Assert.Empty(errors);
         }
 
