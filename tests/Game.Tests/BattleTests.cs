@@ -88,6 +88,13 @@ namespace Game.Tests
             Assert.True(Lua<bool>("find(B.TargetRule.Nearest, 1) == air"));
             Assert.True(Lua<bool>("scene.units:FindUnit(B.UnitTeam.Friend, 64, B.TargetRule.Nearest, 5, V3.zero).unit == tower"));
             Assert.Equal(2.0, Num("scene.units:FindUnits(B.UnitTeam.Enemy, 2, B.TargetRule.Nearest, 9.5, V3.zero).Count"));
+            // A friend out of range, however high its taunt, does not weigh in the taunt pick.
+            Lua(@"other = scene.place('tower1101', V3(0, 0, 50), 2) other:GetComponent(typeof(B.TowerFireBehavior)).isPause = true
+                tower:GetComponent(typeof(B.Attr)).taunt, other:GetComponent(typeof(B.Attr)).taunt = 1, 100");
+            var tower = Lua<Unit>("tower");
+            for (int i = 0; i < 20; i++)
+                Assert.Same(tower, UnitMgr.Instance.FindUnit(UnitTeam.Friend, UnitTag.Tower, TargetRule.Taunt, 5, Vector3.zero)?.unit);
+            Lua("scene.units:RemoveFriend(other.gameObject)");
             Lua("scene.units:RemoveEnemy(land.gameObject)");
             Assert.True(Lua<bool>("find(B.TargetRule.Nearest, 2) == far"));
             Lua("scene.units:StartCheckGameLose() scene.units:RemoveFriend(tower.gameObject)");
@@ -213,6 +220,24 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void InvincibleHoldsTheCounterForItsDurationOnlyAndLetsGoWhenDisabled()
+        {
+            Scene(@"u = scene.place('enemy1', V3(0, 0, 30), 1) u:GetComponent(typeof(B.EnemyMeleeBehavior)).isPause = true
+                m = u:GetComponent(typeof(B.BuffMgr)) inv = u.gameObject:AddComponent(typeof(B.Invincible))
+                inv:Reset() inv.duration, inv.cd, inv.enabled = 0.5, 0.5, true");
+            Engine.RunFor(0.25f);
+            Assert.Equal(1.0, Num("m.invincible"));
+            // Off for cd, on again after it: the counter goes back to 0, then to 1, not below.
+            Engine.RunFor(0.5f);
+            Assert.Equal(0.0, Num("m.invincible"));
+            Engine.RunFor(0.5f);
+            Assert.Equal(1.0, Num("m.invincible"));
+            Lua("inv.enabled = false");
+            Assert.Equal(0.0, Num("m.invincible"));
+            Assert.Empty(errors);
+        }
+
+        [Fact]
         public void ABarrackSpawnsItsSoldiersFromTheTableAndRevivesThem()
         {
             Scene("barrack = scene.place('barrack1', V3(3, 0, -2), 2)");
@@ -322,6 +347,25 @@ namespace Game.Tests
                 Assert.True(Num($"hits.{kind}:GetComponent(typeof(B.Health)).health") < 1000, kind);
             Assert.NotEmpty(EzPool.Instance.GetComponentsInChildren<HomingProjectile>(true));
             Assert.NotEmpty(EzPool.Instance.GetComponentsInChildren<MissileProjectile>(true));
+            Assert.Empty(errors);
+        }
+
+        [Fact]
+        public void TheSweepingLasersLateSplashHitsOnlyItsTargetTag()
+        {
+            Scene(@"scene.effect('bullet111', false, 5)
+                scene.unit('gun111', { tag = 64, agent = false, behaviour = B.TowerFireBehavior, fields = { specArtifact = true },
+                    weapons = { { class = B.Weapon111, range = 12, targetTag = 2, fields = { bullet = 'bullet111', damagePercent = 0.5 } } } })
+                gun = scene.place('gun111', V3.zero, 2) gun:GetComponent(typeof(B.TowerFireBehavior)).isPause = true
+                land = scene.place('enemy1', V3(0, 0, 8), 1) air = scene.place('enemy1', V3(0.8, 0, 8.5), 1) air.unitTag = 1
+                for _, e in ipairs({ land, air }) do e:GetComponent(typeof(B.EnemyMeleeBehavior)).isPause = true end");
+            var weapon = Lua<Weapon111>("gun.weapons:GetValue(0)");
+            Assert.True(Physics.Raycast(new Vector3(0, 1, 0), Vector3.forward, out var hit, 20, LayerMask.GetMask("Enemy")));
+            weapon.OnBulletHit(hit, Quaternion.identity, 0);
+            Assert.Equal(990.0, Num("land:GetComponent(typeof(B.Health)).health"));
+            // A second later half the damage again lands within 1 of the hit, on the target tag only.
+            Engine.RunFor(1.1f);
+            Assert.Equal((985.0, 1000.0), (Num("land:GetComponent(typeof(B.Health)).health"), Num("air:GetComponent(typeof(B.Health)).health")));
             Assert.Empty(errors);
         }
 
