@@ -36,9 +36,9 @@ namespace Battle
             first = true; //第一次发射
             satelliteBehavior = host.GetComponent<SatelliteAircraftBehavior>();
             SatelliteNoControlWeaponAttr satelliteNoControlWeaponAttr = (SatelliteNoControlWeaponAttr)weaponAttr;
-            // Beams are spawned on every enable and appended to the lists, so repeated enables
-            // grow them beyond unitCount.
-            for (int i = 0; i < satelliteNoControlWeaponAttr.unitCount; i++)
+            // Beams are spawned only to fill the lists up to unitCount, so repeated enables
+            // reuse the beams already held.
+            for (int i = bulletGoList.Count; i < satelliteNoControlWeaponAttr.unitCount; i++)
             {
                 EzPool.TrySpawn(bullet, Vector3.zero, (GameObject go) =>
                   {
