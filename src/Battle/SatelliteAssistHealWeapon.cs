@@ -109,7 +109,7 @@ namespace Battle
             // One beam is spawned per healed unit, e.g. unitCount 3 spawns 3 hidden beams that
             // Fire later turns on.
             SatelliteHealWeaponAttr attr = weaponAttr as SatelliteHealWeaponAttr;
-            for (int i = 0; i < attr.unitCount; i++)
+            for (int i = bulletGoList.Count; i < attr.unitCount; i++)
             {
                 // The callback adds the beam to both lists in the same call, which keeps the two
                 // lists the same length.
