@@ -171,6 +171,7 @@ namespace Battle
 		       StopFire();
 		       return;
 	       }
+            bool canDamage = lastFireTime + weaponAttr.fireRate <= Time.time;
             for (var i = 0; i < bulletCount; i++)
             {
                 var outter = outters[i];
@@ -195,7 +196,7 @@ namespace Battle
 						}
 
 						// Damage ticks once per fireRate while the beam draws every frame.
-						if (lastFireTime + weaponAttr.fireRate <= Time.time)
+						if (canDamage)
 						{
 							OnBulletHit(hit, towerGun.rotation, i);
 							lastFireTime = Time.time;
