@@ -75,6 +75,7 @@ namespace Battle
             // The aim point slides along dir, and the barrel follows at its limited turn speed.
             this.targetPos += sweepSpeed * Time.deltaTime * dir;
 
+            bool canDamage = lastFireTime + weaponAttr.fireRate <= Time.time;
             for (var i = 0; i < bulletCount; i++)
 			{
 				var outter = outters[i];
@@ -104,7 +105,7 @@ namespace Battle
 						}
 						// Damage ticks at most once per fireRate even though the beam is drawn
 						// every frame.
-						if (lastFireTime + weaponAttr.fireRate <= Time.time)
+						if (canDamage)
 						{
 							OnBulletHit(hit, towerGun.rotation, i);
 							lastFireTime = Time.time;
