@@ -238,6 +238,30 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void UnitEffectsShowForTheirTimeAndBlessingsStayUntilTheUnitGoes()
+        {
+            Scene(@"for _, n in ipairs({ 'bless_tough_', 'cure_', 'shield_' }) do scene.effect(n, false, 60) end
+                blessed = scene.place('enemy1', V3(0, 0, 30), 1) plain = scene.place('enemy1', V3(4, 0, 30), 1)
+                for _, u in ipairs({ blessed, plain }) do u:GetComponent(typeof(B.EnemyMeleeBehavior)).isPause = true end
+                bv, pv = blessed:GetComponent(typeof(B.UnitView)), plain:GetComponent(typeof(B.UnitView))
+                bv:ShowAttackBless() bv:ShowHeal() pv:ShowHeal()
+                -- A shield whose effect is let go before its first load: the next one still shows.
+                shield = plain.gameObject:AddComponent(typeof(B.Shield)) shield.enabled = false");
+            Engine.Step();
+            Lua("shield.enabled = true");
+            Engine.RunFor(2f);
+            var blessed = Lua<Unit>("blessed").GetComponent<UnitView>();
+            // The heal is over; the blessing is still up.
+            Assert.True(blessed.attackBlessGo?.gameObject?.activeSelf);
+            Assert.False(Lua<bool>("bv.healGo.gameObject.activeSelf"));
+            Assert.Single(Lua<Unit>("plain").GetComponentsInChildren<PoolObject>(), p => p.poolName == "shield_");
+            // Units put away (as the pool does) keep no effect to show again once they are reused.
+            Lua("blessed.gameObject:SetActive(false) plain.gameObject:SetActive(false)");
+            Assert.True(Lua<bool>("bv.attackBlessGo == nil and bv.healGo == nil and pv.healGo == nil"));
+            Assert.Empty(errors);
+        }
+
+        [Fact]
         public void ABarrackSpawnsItsSoldiersFromTheTableAndRevivesThem()
         {
             Scene("barrack = scene.place('barrack1', V3(3, 0, -2), 2)");
