@@ -262,6 +262,23 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void APoisonSatelliteFliesOverTheCrowdHitsItAndGivesBackItsFlight()
+        {
+            Scene(@"scene.spawner.BattleMode = B.BattleMode.Challenge scene.effect('poison1', false, 5)
+                scene.unit('satpoison', { tag = 1, agent = false, behaviour = B.SatelliteAircraftBehavior,
+                    weapons = { { class = B.SatellitePoisonWeapon, damage = 30, fireRate = 100, fields = { bullet = 'poison1', firstFireCd = 0 } } } })
+                sat = scene.place('satpoison', V3(0, 8, 0), 2)
+                es = { scene.place('enemy1', V3(0, 0, 10), 1), scene.place('enemy1', V3(1, 0, 10), 1) }
+                for _, e in ipairs(es) do e:GetComponent(typeof(B.EnemyMeleeBehavior)).isPause = true end");
+            Engine.RunFor(3f);
+            // Two seconds over the crowd, then its shot from the muzzle (half a unit off its centre) hit
+            // the one it aimed at, and it flies on its own again.
+            Assert.True(Num("es[1]:GetComponent(typeof(B.Health)).health") < 1000);
+            Assert.False(Lua<bool>("sat:GetComponent(typeof(B.SatelliteAircraftBehavior)).isAnotherMove"));
+            Assert.Empty(errors);
+        }
+
+        [Fact]
         public void ABarrackSpawnsItsSoldiersFromTheTableAndRevivesThem()
         {
             Scene("barrack = scene.place('barrack1', V3(3, 0, -2), 2)");
