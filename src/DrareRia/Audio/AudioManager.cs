@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.IO;
 using UnityEngine;
 using UnityEngine.AddressableAssets;
@@ -146,10 +147,19 @@ namespace DrareRia.Audio
         {
             if (handle.Status != AsyncOperationStatus.Succeeded)
             {
+                Addressables.Release(handle);
                 return;
             }
 
             this.soundAudioSource.PlayOneShot(handle.Result);
+            StartCoroutine(ReleaseAfterPlay(handle));
+        }
+
+        // The handle is released once the one-shot has played through, not while it still plays.
+        private IEnumerator ReleaseAfterPlay(AsyncOperationHandle<AudioClip> handle)
+        {
+            yield return new WaitForSecondsRealtime(handle.Result.length);
+            Addressables.Release(handle);
         }
     }
 }
