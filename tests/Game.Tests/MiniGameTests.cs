@@ -44,6 +44,28 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void BrickBreakerRestartsAndSkipsMidVolley()
+        {
+            Boot("minigames.brick");
+            Lua("brick.quit = false");
+            var mgr = BattleBrick.BattleBrickMgr.Instance;
+            var start = mgr.m_towerParent.position;
+            // Restarted while the first volley is launching: the new game waits for its own shot.
+            mgr.RestartGame(1);
+            Engine.RunFor(0.3f);
+            Assert.Equal(0L, Eval("brick.rounds"));
+            Assert.Equal(1, mgr.GameState);   // Ready
+            // Skipped before any ball lands: the round ends with the turret where it stands.
+            var screen = mgr.m_battleCamera.WorldToScreenPoint(new Vector3(0.5f, 4.5f));
+            mgr.SetFinger(screen);
+            Assert.True(mgr.ShotBall(screen));
+            mgr.JumpGame();
+            Engine.Run(2);
+            Assert.Equal(1L, Eval("brick.rounds"));
+            Assert.Equal(start, mgr.m_towerParent.position);
+        }
+
+        [Fact]
         public void SmallGameAimsAndItsBulletsRemoveTheUnits()
         {
             Play("minigames.small1", 3000);
@@ -116,6 +138,21 @@ namespace Game.Tests
                 Assert.Equal("113\t1;5;1;9.80;2;2;4;2.5;6.88;0\n4\t1;5;1;9.80;2;2;4;2.5;6.88;0\n", File.ReadAllText(Path.Combine(dir, "excel.txt")));
                 Assert.Equal(2L, Eval("mapeditor.reloaded.levels"));
                 Assert.Equal(2L, Eval("mapeditor.reloaded.enemies"));
+
+                // Level 1 pasted again into level 2, which now has its wave numbers, then level 2 into itself.
+                var waves = MapEditorWaves.UI;
+                var level2 = MapEditor.save_levels.levels[1];
+                waves.gameObject.SetActive(true);
+                waves.Init(level2);
+                waves.bt_pase.onClick.Invoke();
+                MapEditor.copy_level = level2;
+                waves.bt_pase.onClick.Invoke();
+                Engine.Step();
+                Assert.Equal(new[] { 1, 2, 3, 4, 5, 6, 7, 8 }, level2.waves.ConvertAll(w => w.wave));
+                var list = waves.wave_ui.transform.parent;
+                int rows = 0;
+                for (int i = 0; i < list.childCount; i++) if (list.GetChild(i).gameObject.activeSelf) rows++;
+                Assert.Equal(8, rows);
             }
             finally { Directory.Delete(dir, true); }
         }
