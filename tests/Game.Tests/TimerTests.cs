@@ -24,6 +24,12 @@ namespace Game.Tests
             Timer.Update(2f);
             Assert.Equal(3, calls);
             Assert.Equal(new object[] { "x", "x", "x" }, args);
+
+            // An interval shorter than a tick falls behind its ideal time and still repeats every tick.
+            int fast = 0;
+            Timer.Timeout(owner, a => ++fast < 5, 0.005f);
+            Timer.Update(0.1f);
+            Assert.Equal(5, fast);
         }
 
         [Fact]
