@@ -56,8 +56,13 @@ namespace Game.Tests
             depthGo.SetActive(true);
 
             var mat = new Material(Shader.Find("Sea"));
-            var checker = new GameObject("checker").AddComponent<CameraSeaChecker>();
+            mat.SetFloat("_Pure", 0.1f);
+            mat.SetFloat("_Tile", 4);
+            var checkerGo = new GameObject("checker");
+            checkerGo.SetActive(false);
+            var checker = checkerGo.AddComponent<CameraSeaChecker>();
             checker.mat = mat;
+            checkerGo.SetActive(true);
             Engine.Step();
 
             var tex = (RenderTexture)sea.sharedMaterial.GetTexture("_DepTex");
@@ -68,6 +73,12 @@ namespace Game.Tests
             main.GetComponent<Camera>().orthographicSize = 20;
             Engine.Step();
             Assert.Equal(0.6f, mat.GetFloat("_Pure"), 4);
+
+            // Destroying the checker puts the material's own values back.
+            Object.Destroy(checkerGo);
+            Engine.Step();
+            Assert.Equal(0.1f, mat.GetFloat("_Pure"), 4);
+            Assert.Equal(4f, mat.GetFloat("_Tile"));
         }
     }
 }

@@ -268,6 +268,8 @@ namespace Game.Tests
             Assert.True(arrow.UiTips.activeSelf);
             Engine.RunFor(2.3f);
             Assert.Equal(new Vector3(100, 20), arrow.UiTips.transform.localPosition);
+            // The loops started by OnEnable and by SetArrow leave one finger tween running, not two.
+            Assert.Equal(1, DG.Tweening.DOTween.Kill(arrow.UiTips.transform));
         }
 
         [Fact]
