@@ -24,8 +24,8 @@ namespace Battle
             Unit unit = hit.collider.gameObject.GetComponent<Unit>();
             //检查护盾，护盾阻挡直接受到伤害
             bool damaged = false;
-            // A force field on the hit unit absorbs the shot, so there is neither a blast nor
-            // direct damage.
+            // A force field on the hit unit stops the blast; a matching unit still takes the
+            // direct hit, which DamageTarget weighs against the force field.
             if (unit != null)
             {
                 var forceField = unit.GetComponent<ForceField>();

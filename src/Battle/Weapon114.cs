@@ -50,8 +50,8 @@ namespace Battle
             {
                 // 拦截嘲讽优先
                 ForceField ff = unit.GetComponent<ForceField>();
-                // A force field absorbs the hit. It takes no explosion and no direct damage, and
-                // no impact effect is spawned.
+                // A force field stops the explosion and the impact effect; a matching unit still
+                // takes the direct hit, which DamageTarget weighs against the force field.
                 if (ff != null)
                 {
                     ff.OnHit(hit.point, bigWeapon);
