@@ -4,7 +4,7 @@ using UnityEngine;
 namespace Battle
 {
     /// <summary>
-    /// A flier that wanders to random points near its position, fires when it can, and picks a new
+    /// A flier that wanders to random points around the map's centre, fires when it can, and picks a new
     /// patrol point after flyTime.
     /// </summary>
     public class CrowBehavior:BaseBehavior
@@ -225,8 +225,8 @@ namespace Battle
                 angle = Random.Range(Mathf.PI / 2, 3f * Mathf.PI / 2);
             }
             var p = transform.position;
-            // The offset is measured from the craft's angle around the origin, so points are
-            // placed relative to where it is now.
+            // The angle is measured from the craft's bearing around the origin, so points circle
+            // the origin on the craft's side.
             angle += Mathf.Atan2(p.z, p.x);
             return new Vector3(c * Mathf.Cos(angle), flyHeight, c * Mathf.Sin(angle));
         }
