@@ -52,22 +52,22 @@ public class UIEditArrow : MonoBehaviour
         m_start = s;
         m_end = e;
 
-        RectTransform transform_0 = (transform.parent as RectTransform);
+        RectTransform parentRect = (transform.parent as RectTransform);
         Vector2 position = new Vector2(m_start.position.x, m_start.position.y);
         Vector2 vector2_1 = new Vector2(m_end.position.x, m_end.position.y);
         screenPoint1 = RectTransformUtility.WorldToScreenPoint(m_camera, m_start.position);
         screenPoint2 = RectTransformUtility.WorldToScreenPoint(m_camera, m_end.position);
         // Both ends go world to screen to parent-local so the arrow lines up even when s and e
         // live under other canvases or scalers.
-        RectTransformUtility.ScreenPointToLocalPointInRectangle(transform_0, screenPoint1, m_camera, out localPoint1);
-        RectTransformUtility.ScreenPointToLocalPointInRectangle(transform_0, screenPoint2, m_camera, out localPoint2);
+        RectTransformUtility.ScreenPointToLocalPointInRectangle(parentRect, screenPoint1, m_camera, out localPoint1);
+        RectTransformUtility.ScreenPointToLocalPointInRectangle(parentRect, screenPoint2, m_camera, out localPoint2);
         // Pivot sits at the midpoint and width equals the distance, e.g. ends (0,0) and (200,0)
         // give position (100,0) and width 200.
         this.transform.localPosition = (localPoint1 + localPoint2) * 0.5f;
         // Rotation maps the arrow's right axis onto the start-to-end direction.
         this.transform.rotation = Quaternion.FromToRotation(Vector2.right, localPoint2 - localPoint1);
-        RectTransform transform_1 = this.transform as RectTransform;
-        transform_1.sizeDelta = new Vector2((localPoint1 - localPoint2).magnitude, transform_1.sizeDelta.y);
+        RectTransform arrowRect = this.transform as RectTransform;
+        arrowRect.sizeDelta = new Vector2((localPoint1 - localPoint2).magnitude, arrowRect.sizeDelta.y);
         // The finger loop is started once per object; later calls only move the arrow.
         if (!DoOnceSymbol)
         {
@@ -157,15 +157,15 @@ public class UIEditArrow : MonoBehaviour
     {
         YOffSet = yset;
 
-        RectTransform transform_0 = (transform.parent as RectTransform);
+        RectTransform parentRect = (transform.parent as RectTransform);
         Vector2 position = screen;
-        Vector2 vector2_1 = RectTransformUtility.WorldToScreenPoint(m_camera, e.position);
-        RectTransformUtility.ScreenPointToLocalPointInRectangle(transform_0, position, m_camera, out localPoint1);
-        RectTransformUtility.ScreenPointToLocalPointInRectangle(transform_0, vector2_1, m_camera, out localPoint2);
+        Vector2 endScreenPoint = RectTransformUtility.WorldToScreenPoint(m_camera, e.position);
+        RectTransformUtility.ScreenPointToLocalPointInRectangle(parentRect, position, m_camera, out localPoint1);
+        RectTransformUtility.ScreenPointToLocalPointInRectangle(parentRect, endScreenPoint, m_camera, out localPoint2);
         this.transform.localPosition = (localPoint1 + localPoint2) * 0.5f;
         this.transform.rotation = Quaternion.FromToRotation(Vector2.right, localPoint2 - localPoint1);
-        RectTransform transform_1 = this.transform as RectTransform;
-        transform_1.sizeDelta = new Vector2((localPoint1 - localPoint2).magnitude, transform_1.sizeDelta.y);
+        RectTransform arrowRect = this.transform as RectTransform;
+        arrowRect.sizeDelta = new Vector2((localPoint1 - localPoint2).magnitude, arrowRect.sizeDelta.y);
 
         if (!DoOnceSymbol)
         {
