@@ -53,8 +53,6 @@ public class UIEditArrow : MonoBehaviour
         m_end = e;
 
         RectTransform parentRect = (transform.parent as RectTransform);
-        Vector2 position = new Vector2(m_start.position.x, m_start.position.y);
-        Vector2 vector2_1 = new Vector2(m_end.position.x, m_end.position.y);
         screenPoint1 = RectTransformUtility.WorldToScreenPoint(m_camera, m_start.position);
         screenPoint2 = RectTransformUtility.WorldToScreenPoint(m_camera, m_end.position);
         // Both ends go world to screen to parent-local so the arrow lines up even when s and e
@@ -158,9 +156,8 @@ public class UIEditArrow : MonoBehaviour
         YOffSet = yset;
 
         RectTransform parentRect = (transform.parent as RectTransform);
-        Vector2 position = screen;
         Vector2 endScreenPoint = RectTransformUtility.WorldToScreenPoint(m_camera, e.position);
-        RectTransformUtility.ScreenPointToLocalPointInRectangle(parentRect, position, m_camera, out localPoint1);
+        RectTransformUtility.ScreenPointToLocalPointInRectangle(parentRect, screen, m_camera, out localPoint1);
         RectTransformUtility.ScreenPointToLocalPointInRectangle(parentRect, endScreenPoint, m_camera, out localPoint2);
         this.transform.localPosition = (localPoint1 + localPoint2) * 0.5f;
         this.transform.rotation = Quaternion.FromToRotation(Vector2.right, localPoint2 - localPoint1);
