@@ -29,21 +29,21 @@ public class VerticalGradient : BaseMeshEffect {
         vh.GetUIVertexStream(vertexList);
 
         //定义首末顶点的Y轴数值
-        float bottomY = vertexList[0].position.y;
-        float topY = vertexList[0].position.y;//首末两顶点的Y值作为基准数值
+        float topY = vertexList[0].position.y;
+        float bottomY = vertexList[0].position.y;//首末两顶点的Y值作为基准数值
 
         //提取出首末两个顶点
         for(int i = 0;i < vertexList.Count;i++) {
-            if(vertexList[i].position.y < topY) {
-                topY = vertexList[i].position.y;
-            }
-            else if(vertexList[i].position.y > bottomY) {
+            if(vertexList[i].position.y < bottomY) {
                 bottomY = vertexList[i].position.y;
+            }
+            else if(vertexList[i].position.y > topY) {
+                topY = vertexList[i].position.y;
             }
         }
 
         //计算出绘制高度
-        float uiElementHeight = bottomY - topY;
+        float uiElementHeight = topY - bottomY;
 
         //遍历每一个文字
         int countIndex = vh.currentVertCount / 4;   //顶点数量除以4，就获取了要绘制的文字个数
@@ -52,7 +52,7 @@ public class VerticalGradient : BaseMeshEffect {
             for(int j = 0; j < 4; j++) {                //遍历一个文字绘制的4个顶点，一个文字由两个三角形绘制而成，一个四边形有四个顶点
                 int index = i * 4 + j;                  //索引值，把前面的文字都绘制完了才绘制当前文字
                 vh.PopulateUIVertex(ref tempVertex, index);
-                tempVertex.color = Color32.Lerp(bottomColor, topColor, (tempVertex.position.y - topY) / uiElementHeight);
+                tempVertex.color = Color32.Lerp(bottomColor, topColor, (tempVertex.position.y - bottomY) / uiElementHeight);
                 vh.SetUIVertex(tempVertex, index);
             }
         }
