@@ -88,27 +88,27 @@ namespace Battle
             var deltaX = speed * Time.deltaTime;
             transform.position = transform.position + (transform.forward * deltaX);
             Vector3 relativePos = (target - transform.position).normalized;
-            var xxx = Vector3.Angle(
+            var headingOffset = Vector3.Angle(
                 new Vector3(transform.forward.x, 0, transform.forward.z),
                 new Vector3(relativePos.x, 0, relativePos.z));
-            float speedxxx = 1;
-            float targetRotiation = 0;
+            float rollSpeed = 1;
+            float targetRoll = 0;
             // If the heading is more than 5° off the waypoint on the horizontal plane, the model
             // banks 90° at three times the roll speed; otherwise it levels out.
-            if (xxx > 5)
+            if (headingOffset > 5)
             {
-                speedxxx = 3;
-                targetRotiation = 90;
+                rollSpeed = 3;
+                targetRoll = 90;
             }
 
             // A target to the right gives a negative roll, so the model leans into the turn.
             if (transform.InverseTransformVector(relativePos).x > 0)
             {
-                targetRotiation *= -1;
+                targetRoll *= -1;
             }
 
-            plane.localRotation = Quaternion.Slerp(plane.localRotation, Quaternion.Euler(0, 0, targetRotiation),
-                speedxxx * Time.deltaTime);
+            plane.localRotation = Quaternion.Slerp(plane.localRotation, Quaternion.Euler(0, 0, targetRoll),
+                rollSpeed * Time.deltaTime);
             return true;
         }
 

@@ -57,9 +57,9 @@ namespace Battle
         private void OnEnable()
         {
             rotateSpeed = Random.Range(minRotateSpeed, maxRotateSpeed);
-            if (TryGetComponent<AircraftBehavior>(out var acAchieve))
+            if (TryGetComponent<AircraftBehavior>(out var aircraft))
             {
-                acAchieve.enabled = false;
+                aircraft.enabled = false;
             }
             time = 0;
             if (smoke != null)

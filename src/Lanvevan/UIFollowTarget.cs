@@ -75,16 +75,15 @@ namespace Lanvevan
 
             Vector3 modelPos = target.position + adjustModelPos;
 
-            // Result is in screen pixels despite the name; adjustPos is then added as a pixel
-            // offset.
-            Vector3 viewPortPos = mainCamera.WorldToScreenPoint(modelPos);
+            // In screen pixels; adjustPos is then added as a pixel offset.
+            Vector3 screenPos = mainCamera.WorldToScreenPoint(modelPos);
 
-            viewPortPos += new Vector3(adjustPos.x, adjustPos.y, 0);
+            screenPos += new Vector3(adjustPos.x, adjustPos.y, 0);
 
 
             if (!limitInScreen)
             {
-                if (RectTransformUtility.ScreenPointToLocalPointInRectangle(transform.parent as RectTransform, viewPortPos, canvas.worldCamera, out Vector2 newPos))
+                if (RectTransformUtility.ScreenPointToLocalPointInRectangle(transform.parent as RectTransform, screenPos, canvas.worldCamera, out Vector2 newPos))
                 {
                     rectTransform.anchoredPosition = newPos;
                 }
@@ -106,8 +105,8 @@ namespace Lanvevan
                 float w = Mathf.Abs(screenMax.x - screenMin.x);
                 float h = Mathf.Abs(screenMax.y - screenMin.y);
 
-                screenMin = new Vector2(viewPortPos.x - w / 2, viewPortPos.y - h / 2);
-                screenMax = new Vector2(viewPortPos.x + w / 2, viewPortPos.y + h / 2);
+                screenMin = new Vector2(screenPos.x - w / 2, screenPos.y - h / 2);
+                screenMax = new Vector2(screenPos.x + w / 2, screenPos.y + h / 2);
 
                 float deltax = 0f;
                 float deltay = 0f;
@@ -132,7 +131,7 @@ namespace Lanvevan
                     deltay = Screen.height - screenMax.y;
                 }
 
-                Vector2 tmpScreenPoint = new Vector2(viewPortPos.x + deltax, viewPortPos.y + deltay);
+                Vector2 tmpScreenPoint = new Vector2(screenPos.x + deltax, screenPos.y + deltay);
 
                 if (RectTransformUtility.ScreenPointToLocalPointInRectangle(transform.parent as RectTransform, tmpScreenPoint, canvas.worldCamera, out Vector2 newPos))
                 {
