@@ -44,7 +44,7 @@ namespace Battle
                 center = transform.position;
                 time = 0;
                 // Targets the team opposite to the host.
-                var contraryTeam = (UnitTeam)(host.unitTeam == UnitTeam.Enemy ? UnitTeam.Friend : UnitTeam.Enemy);
+                var contraryTeam = host.unitTeam == UnitTeam.Enemy ? UnitTeam.Friend : UnitTeam.Enemy;
                 var units = UnitMgr.Instance.FindUnits(contraryTeam, UnitTag.Land, UnitTag.Hero, TargetRule.None, exploseRange, center);
                 if (units.Count == 0)
                     return true;

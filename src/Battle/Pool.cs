@@ -37,7 +37,7 @@ namespace Battle
         }
         private PoolObject NewObjectInstance()
         {
-            GameObject go = (GameObject)GameObject.Instantiate(poolObjectPrefab);
+            GameObject go = GameObject.Instantiate(poolObjectPrefab);
             var po = go.GetComponent<PoolObject>();
             if (po == null)
             {

@@ -146,7 +146,7 @@ namespace Battle
             var screenP = RectTransformUtility.WorldToScreenPoint(null, from.position); //返回 世界空间中的位置的点在一个屏幕空间
             screenP += fromPivotDerivedOffset;
             //屏幕空间中的点 转化为 UGUI屏幕坐标
-            RectTransformUtility.ScreenPointToLocalPointInRectangle((RectTransform) to, screenP, null,
+            RectTransformUtility.ScreenPointToLocalPointInRectangle(to, screenP, null,
                 out localPoint); //转换screenPoint到transform的本地空间如果平面是包含在矩形transform。
 
             var toPivotDerivedOffset = new Vector2(to.rect.width * to.pivot.x + to.rect.xMin,

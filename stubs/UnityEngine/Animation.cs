@@ -29,7 +29,7 @@ namespace UnityEngine
                 if (ps == null || ps.Length == 0) { Messages.Send(mb, functionName); continue; }
                 var t = ps[0].ParameterType;
                 object arg = t == typeof(string) ? stringParameter : t == typeof(float) ? floatParameter : t == typeof(int) ? intParameter
-                    : t == typeof(AnimationEvent) ? this : (object)objectReferenceParameter;
+                    : t == typeof(AnimationEvent) ? this : objectReferenceParameter;
                 Messages.Send(mb, functionName, arg ?? "");
             }
         }

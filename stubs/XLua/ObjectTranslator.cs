@@ -353,7 +353,7 @@ return H
             }
             id = freeIds.Count > 0 ? freeIds.Pop() : objects.Count;
             if (id == objects.Count) objects.Add(o); else objects[id] = o;
-            IntPtr p = lua_newuserdata(L, (UIntPtr)8);
+            IntPtr p = lua_newuserdata(L, 8);
             Marshal.WriteInt32(p, id);
             Marshal.WriteInt32(p, 4, MAGIC);
             lua_getref(L, meta);

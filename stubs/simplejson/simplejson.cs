@@ -24,7 +24,7 @@ namespace simplejson
             return sb.ToString();
         }
 
-        public static implicit operator JSONNode(string s) => s == null ? (JSONNode)new JSONNull() : new JSONString(s);
+        public static implicit operator JSONNode(string s) => s == null ? new JSONNull() : new JSONString(s);
         public static implicit operator JSONNode(bool b) => new JSONBool(b);
         public static implicit operator JSONNode(int n) => new JSONNumber(n.ToString(CultureInfo.InvariantCulture));
         public static implicit operator string(JSONNode node) => node?.Value;

@@ -94,7 +94,7 @@ namespace DrareRia.MVVM.Watcher
                 updateCount--;
                 if (updateCount > 0)
                 {
-                    currValue_ += (long)step;
+                    currValue_ += step;
                 }
                 else
                 {
