@@ -47,7 +47,7 @@ namespace BattleBrick
             m_buffType = buffType;
             // Row-major index with 8 columns, from the 1-based row; for example x=2, y=3 gives 2 +
             // 2*8 = 18.
-            m_index = m_x + (m_y - 1) * 8;
+            m_index = m_x + (m_y - 1) * BattleBrickMgr.Width;
         }
 
         private void OnTriggerEnter2D(Collider2D other)
@@ -162,7 +162,7 @@ namespace BattleBrick
             m_y += yOffset;
             // The index is recomputed from the new row so DestoryItem later reports the correct
             // cell.
-            m_index = ((m_y - 1) * 8) + m_x;
+            m_index = ((m_y - 1) * BattleBrickMgr.Width) + m_x;
 
             var target = BattleBrickMgr.Instance.m_brickGrid.GetPos(m_x, m_y);
             // The index changes straight away, but the visual move is tweened over half a second.

@@ -68,7 +68,7 @@ namespace BattleBrick
             this.m_YIndex = yIndex;
             // Row-major index with 8 columns and 1-based rows. For example, x=3, y=2 gives 3 + 8 =
             // 11. MoveDown must keep the same formula.
-            m_index = m_XIndex + (m_YIndex - 1) * 8;
+            m_index = m_XIndex + (m_YIndex - 1) * BattleBrickMgr.Width;
             RefreshNum();
             // Types 2 and up tint the second child's renderer instead of their own. Reading
             // .material gives each brick its own material, so tinting one brick leaves the others
@@ -88,7 +88,7 @@ namespace BattleBrick
         public void MoveDown(int yOffset)
         {
             this.m_YIndex += yOffset;
-            m_index = (m_YIndex - 1) * 8 + m_XIndex;
+            m_index = (m_YIndex - 1) * BattleBrickMgr.Width + m_XIndex;
             Vector3 pos = BattleBrickMgr.Instance.m_brickGrid.GetPos(m_XIndex, m_YIndex);
             transform.DOMove(pos, 0.5f, false);
         }
@@ -167,13 +167,13 @@ namespace BattleBrick
 
             // Every collider that hits a brick must carry a BattleBrickBall.
             BattleBrickBall ball = collision.collider.gameObject.GetComponent<BattleBrickBall>();
-            // Ball type 5 destroys the brick at once. Type 4 deals double Attack.
-            if (ball.m_ballType == 5)
+            // A colourful ball destroys the brick at once. A red one deals double Attack.
+            if (ball.m_ballType == BallType.Colorful)
             {
                 OneKill();
                 return;
             }
-            if (ball.m_ballType == 4)
+            if (ball.m_ballType == BallType.Red)
             {
                 this.ChgNum(-BattleBrickMgr.Instance.Attack * 2);
                 return;

@@ -33,8 +33,8 @@ namespace BattleBrick
             m_sp.z = 0f;
             // The spans are split into 8 columns and 11 rows. For example, an 8-unit width gives
             // 1-unit cells.
-            m_cellWidth = Mathf.Abs(m_startPoint.position.x - m_endPoint.position.x) / 8f;
-            m_cellHeight = Mathf.Abs(m_startPoint.position.y - m_endPoint.position.y) / 11f;
+            m_cellWidth = Mathf.Abs(m_startPoint.position.x - m_endPoint.position.x) / BattleBrickMgr.Width;
+            m_cellHeight = Mathf.Abs(m_startPoint.position.y - m_endPoint.position.y) / BattleBrickMgr.Heigt;
             // This needs BattleBrickMgr.Instance and its m_towerParent to exist before Init4Game
             // runs.
             m_endZ = BattleBrickMgr.Instance.m_towerParent.position.y - 0.5f;
