@@ -139,9 +139,6 @@ public class CameraFollower : MonoBehaviour
             range.z += Time.deltaTime * 0.12f;
             range.x += Time.deltaTime * 0.03f;
 
-            var bright = render.material.GetColor("_Bright");
-            var dark = render.material.GetColor("_Dark");
-
             var color = render.material.GetColor("_Specular");
             color.a += Time.deltaTime * 0.05f;
             render.material.SetColor("_Specular", color);

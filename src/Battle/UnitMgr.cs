@@ -424,7 +424,6 @@ namespace Battle
             unit.UnitId = new UnitId() { uid = ++uid, IsDead = false , unit = unit}; 
             unit.unitTeam = UnitTeam.Satellite;
             unit.RequireComponent<BuffMgr>();
-            var attr = unit.GetComponent<Attr>();
             foreach (var weapon in unit.weapons)
             {
                 if (playerTeam == UnitTeam.Friend)

@@ -419,7 +419,6 @@ namespace Battle
                     for (var index = 0; index < layerEffects.Count; index++)
                     {
                         var d = layerEffects[index];
-                        var start = d.start;
                         var unitId = d.end.unitId;
                         if (unitId == null || unitId.IsDead)
                         {

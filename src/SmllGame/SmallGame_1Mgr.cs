@@ -249,12 +249,9 @@ namespace SmllGame
         /// </summary>
         private void DrawAimLine(Vector2 screenPos)
         {
-            Vector3 tPos = new Vector3(screenPos.x, screenPos.y);
             if (Physics.Raycast(m_camera.ScreenPointToRay(screenPos), out var tHit, float.MaxValue, 1 << 21))
             {
                 Debug.DrawLine(tHit.point, tHit.point + Vector3.up * 10, Color.red, 100);
-                Vector3 tTargetPos = tHit.point;
-                tTargetPos.y = 0;
                 m_heroParent.LookAt(tHit.point);
             }
 
