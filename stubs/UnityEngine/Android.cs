@@ -11,7 +11,7 @@ namespace UnityEngine
     public class AndroidJavaObject : IDisposable
     {
         /// <summary>One call that reached the Java side: the class or object, the member, the arguments.</summary>
-        public sealed class Call_
+        public sealed class JavaCall
         {
             public string Target;
             public string Member;
@@ -20,7 +20,7 @@ namespace UnityEngine
         }
 
         /// <summary>Every call made on any Java class or object, in order (a test reads and clears it).</summary>
-        public static readonly List<Call_> Calls = new List<Call_>();
+        public static readonly List<JavaCall> Calls = new List<JavaCall>();
 
         static AndroidJavaObject() => Engine.Resetting += () => Calls.Clear();
 
@@ -35,7 +35,7 @@ namespace UnityEngine
 
         protected void Record(string member, object[] args)
         {
-            Calls.Add(new Call_ { Target = JavaName, Member = member, Args = args ?? new object[0] });
+            Calls.Add(new JavaCall { Target = JavaName, Member = member, Args = args ?? new object[0] });
         }
 
         protected T Answer<T>(string member)
