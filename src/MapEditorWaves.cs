@@ -30,17 +30,7 @@ public class MapEditorWaves : MonoBehaviour
         bt_new.onClick.AddListener(delegate()
         {
             MapEditorSavedLevel.Wave new_wave = new MapEditorSavedLevel.Wave();
-            // Next number is at least count + 1 and above every existing one, e.g. waves {1, 4}
-            // give 5.
-            int next_wave = level_obj.waves.Count + 1;
-            foreach(MapEditorSavedLevel.Wave wave in level_obj.waves)
-            {
-                if(wave.wave >= next_wave)
-                {
-                    next_wave = wave.wave + 1;
-                }
-            }
-            new_wave.wave = next_wave;
+            new_wave.wave = NextWaveNumber();
             level_obj.waves.Add(new_wave);
             RefreshWaves();
             RefreshPowerTotal();
@@ -109,6 +99,8 @@ public class MapEditorWaves : MonoBehaviour
         RefreshWaves();
     }
 
+    // Next number is at least count + 1 and above every existing one, e.g. waves {1, 4}
+    // give 5.
     private int NextWaveNumber()
     {
         int next_wave = level_obj.waves.Count + 1;
