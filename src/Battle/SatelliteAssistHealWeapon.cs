@@ -241,7 +241,7 @@ namespace Battle
                     }
                     UnitId unitId = chooseUnitHealths[i].GetComponent<Unit>().UnitId;
                     GameObject bullet = bulletGoList[i];
-                    if (unitId == null || unitId.IsDead)
+                    if (unitId.IsDead)
                     {
                         continue;
                     }

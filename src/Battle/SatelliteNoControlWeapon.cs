@@ -195,7 +195,7 @@ namespace Battle
                 for (int i = 0; i < noControlFriends.Count; i++)
                 {
                     // Runs whenever targets remain, re-aiming each beam at its target every frame.
-                    if (noControlFriends[i] == null || noControlFriends[i].UnitId == null || noControlFriends[i].UnitId.IsDead)
+                    if (noControlFriends[i] == null || noControlFriends[i].UnitId.IsDead)
                     {
                         continue;
                     }
