@@ -31,7 +31,6 @@ public class SatelliteRayNormalWeapon : RayWeapon
         isFiring                       = true;
         {
             bool canDamage = lastFireTime + weaponAttr.fireRate <= Time.time;
-            bool dealtDamage = false;
             for (int i = 0; i < bulletCount; i++) {
                 var outter = outters[i];
                 if (!string.IsNullOrEmpty (bullet)) {
@@ -56,14 +55,10 @@ public class SatelliteRayNormalWeapon : RayWeapon
                         // every frame.
                         if (canDamage) {
                             OnBulletHit (hit, towerGun.rotation, i);
-                            dealtDamage = true;
+                            lastFireTime = Time.time;
                         }
                     }
                 }
-            }
-
-            if (dealtDamage) {
-                lastFireTime = Time.time;
             }
 
             // Ammo counts seconds of firing; at zero the beam reloads and stops.
