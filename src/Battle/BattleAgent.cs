@@ -390,7 +390,7 @@ namespace Battle
                         if (units[i].UnitId != target.unit.UnitId)
                         {
                             var a = units[i].GetComponent<Health>();
-                            a.ChangeHealth(damage, out var val2);
+                            a.ChangeHealth(-damage, out var val2);
                         }
                     }
                 }

@@ -440,13 +440,19 @@ namespace Game.Tests
             Scene(@"scene.heroes() scene.units:StartCheckGameLose() scene.spawner.BattleMode = B.BattleMode.Challenge
                 scene.place('summoner', V3.zero, 1)
                 tower = scene.place('tower1101', V3(0, 0, 8), 2) tower:GetComponent(typeof(B.TowerFireBehavior)).isPause = true
-                scene.place('hero7', V3(40, 0, 0), 2)");
+                h7 = scene.place('hero7', V3(40, 0, 0), 2)");
             Engine.RunFor(4f);
             // Both summoned at 3 s: the enemy summoner's two turrets are enemies and shoot the tower;
             // hero7's two clones are counted with it.
             Assert.Equal(2, UnitMgr.Instance.enemies.Count(u => u.name.StartsWith("summon1")));
             Assert.True(Num("tower:GetComponent(typeof(B.Health)).health") < 1000);
             Assert.Equal(3, UnitMgr.Instance.FindHero7SummonCount(UnitTeam.Friend).Count);
+            // With the artifact a hit on hero7 is shared out: each clone loses its part too.
+            var clones = UnitMgr.Instance.FindHero7SummonCount(UnitTeam.Friend).Where(u => u.UnitId != Lua<Unit>("h7").UnitId)
+                .Select(u => u.GetComponent<Health>()).ToList();
+            var before = clones.Select(h => h.health).ToList();
+            Lua("h7:GetComponent(typeof(B.Attr)).specArtifact = true scene.agent:DamageTarget(tower.UnitId, h7.UnitId, 90)");
+            Assert.All(clones.Select((h, i) => h.health < before[i]), Assert.True);
             Assert.Empty(errors);
         }
     }
