@@ -273,18 +273,19 @@ namespace DrareRia
         private void OnEnable()
         {
             IsActive = true;
-            InvokeCallback("OnEnable");
-            // IsActive is set first so callbacks registered during OnEnable attach straight away
-            // and RegisterUpdate sees them.
+            // The stored hooks attach first, so callbacks registered during OnEnable attach
+            // straight away, once.
             RegisterUpdate();
+            InvokeCallback("OnEnable");
         }
 
         private void OnDisable()
         {
             IsActive = false;
-            InvokeCallback("OnDisable");
-            // Callbacks stay in the map so they attach again on the next enable.
+            // Callbacks stay in the map so they attach again on the next enable; the hooks are
+            // detached first, so OnDisable may remove callbacks.
             RemoveUpdate();
+            InvokeCallback("OnDisable");
         }
 
         private void OnDestroy()

@@ -64,8 +64,10 @@ namespace Game.Tests
                     function self:Initialize(view, args)
                         table.insert(calls, 'init ' .. view.gameObject.name .. ' ' .. args.n)
                         view.behaviour:RegisterCallback('Update', function() table.insert(calls, 'update') end)
-                        view.behaviour:RegisterCallback('OnDisable', function() table.insert(calls, 'disable') end)
-                        view.behaviour:RegisterCallback('OnEnable', function() table.insert(calls, 'enable') end)
+                        local behaviour = view.behaviour
+                        behaviour:RegisterCallback('OnDisable', function() table.insert(calls, 'disable') behaviour:RemoveCallback('LateUpdate') end)
+                        behaviour:RegisterCallback('OnEnable', function() table.insert(calls, 'enable')
+                            behaviour:RegisterCallback('LateUpdate', function() table.insert(calls, 'late') end) end)
                         view.behaviour:RegisterCallback('OnDestroy', function() table.insert(calls, 'destroy') end)
                     end
                     return self
@@ -85,7 +87,7 @@ namespace Game.Tests
             // Destroy takes effect at the end of the frame, after that frame's update.
             UnityEngine.Object.Destroy(panel);
             Engine.Step();
-            Assert.Equal("init panel 5,enable,update,update,disable,enable,update,update,disable,destroy", Eval("table.concat(calls, ',')"));
+            Assert.Equal("init panel 5,enable,update,late,update,late,disable,enable,update,late,update,late,disable,destroy", Eval("table.concat(calls, ',')"));
         }
 
         [Fact]
