@@ -59,11 +59,9 @@ namespace Battle
         {
             base.StartFire();
             startPosition = host.GetPosition(GetSeed());
-            // Uses densityPoint from before it is updated below, so the curve bends toward the
-            // previous target.
-            controlPoint = Vector3.Lerp(startPosition, densityPoint, .5f);
             var target = UnitMgr.Instance.MostSerriedEnemy(host, radius, enemyBetweenRadius);
             densityPoint = target.transform.position;
+            controlPoint = Vector3.Lerp(startPosition, densityPoint, .5f);
             // A target at the exact origin counts as no target, and the leap is skipped.
             isActiveAndFly = densityPoint != Vector3.zero;
             fired = false;

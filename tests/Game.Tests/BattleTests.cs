@@ -420,7 +420,14 @@ namespace Game.Tests
                 h10, e10 = scene.place('hero10', V3(120, 0, 0), 2), { foe(120, 2), foe(121, 2) }
                 h11, e11 = scene.place('hero11', V3(160, 0, 0), 2), foe(160, 3)
                 e11:GetComponent(typeof(B.EnemyMeleeBehavior)).isPause = true");
-            Engine.RunFor(3.5f);
+            // hero10 leaps onto the pair beside it without swinging away toward the map's origin.
+            var farthest = 0.0;
+            for (var i = 0; i < 35; i++)
+            {
+                Engine.RunFor(0.1f);
+                farthest = Math.Max(farthest, Math.Abs(Num("h10.transform.position.x") - 120));
+            }
+            Assert.True(farthest < 2, farthest.ToString());
             // hero8's shield is up (3 s to 6 s): 0.3 of a 100 hit goes back to the attacker as damage.
             Lua("scene.agent:DamageTarget(e8.UnitId, h8.UnitId, 100)");
             Assert.Equal(970.0, Num("e8:GetComponent(typeof(B.Health)).health"), 3);
