@@ -26,9 +26,6 @@ namespace Battle
             this.anim = this.host.GetComponentInChildren<NamedAnimancerComponent>();
             this.attr = this.host.GetComponent<Attr>();
             this.exploded = false;
-            // Awake runs only once, so a pooled landmine that is reused does not restart the
-            // automatic detonation timer.
-            this.StartCoroutine(AutoExplode());
         }
 
         IEnumerator AutoExplode()
@@ -38,12 +35,13 @@ namespace Battle
         }
 
         /// <summary>
-        /// The mine is re-armed whenever it is enabled again.
+        /// The mine is re-armed whenever it is enabled again, with its automatic detonation timer.
         /// </summary>
         public void OnEnable()
         {
             this.exploded = false;
             this.target = null;
+            this.StartCoroutine(AutoExplode());
         }
 
         void Update()
@@ -62,7 +60,7 @@ namespace Battle
 
         /// <summary>
         /// Once a target has been found the mine no longer searches, even after that target dies.
-        /// Only Enemy-team Land units are searched, whatever team the mine is on.
+        /// Only Land units of the mine's opposing team are searched.
         /// </summary>
         public bool UpdateLandmine()
         {
@@ -73,7 +71,7 @@ namespace Battle
             }
 
             var pos = this.host.transform.position;
-            target = UnitMgr.Instance.FindUnit(UnitTeam.Enemy, UnitTag.Land, UnitTag.None, TargetRule.None, exploseRange, pos);
+            target = UnitMgr.Instance.FindUnit(host.OppositionTeam, UnitTag.Land, UnitTag.None, TargetRule.None, exploseRange, pos);
             if (target == null)
             {
                 //目标搜寻

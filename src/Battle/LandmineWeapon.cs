@@ -128,6 +128,8 @@ namespace Battle
                         //设置目标
                         landmineBehavior.layerMask = (LayerMask)((int)landmineBehavior.layerMask | friendMask) & ~enemyMask;
                     }
+                    // A pooled mine comes back with the behaviour its last explosion disabled.
+                    landmineBehavior.enabled = true;
                 }
                 // The mine is registered with the host's team so that it is tracked with the other
                 // units.

@@ -551,8 +551,8 @@ namespace Battle
             UnitId ret = null;
             // Target search used for the Enemy side. The scan starts at a random index and wraps,
             // so ties between equal candidates are broken at random. For Taunt, AirFirst and
-            // AirLast it stops at the first qualifying unit; for Nearest and Farthest it runs to
-            // the end.
+            // AirLast it stops at the first qualifying unit; for None (any unit, the nearest),
+            // Nearest and Farthest it runs to the end.
             bool TargetFirstTaunt(List<Unit> targets)
             {
                 float distMin = float.MaxValue;
@@ -582,6 +582,7 @@ namespace Battle
                             ret = it.UnitId;
                             return true;
                         }
+                        case TargetRule.None:
                         case TargetRule.Nearest:
                         {
                             if (v<distMin)
@@ -689,6 +690,7 @@ namespace Battle
                             }
                         }
                             break;
+                        case TargetRule.None:
                         case TargetRule.Nearest:
                         {
                             if (v<distMin)

@@ -411,6 +411,28 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void AnEnemyBombersMinesGoOffUnderFriendsAndByThemselvesEachTimeThePoolBringsThemBack()
+        {
+            Scene(@"scene.units:StartCheckGameLose() scene.effect('commitsuicide2')
+                scene.unit('mine1', { tag = 0, agent = false, behaviour = B.LandmineBehavior })
+                scene.unit('bomber', { tag = 2, agent = false, behaviour = B.TowerFireBehavior, weapons = { { class = B.LandmineWeapon, explose = 2 } } })
+                bomber = scene.place('bomber', V3(0, 0, -20), 1) bomber:GetComponent(typeof(B.TowerFireBehavior)).isPause = true
+                friend = scene.place('enemy1', V3(0, 0, 8), 2) friend:GetComponent(typeof(B.EnemyMeleeBehavior)).isPause = true");
+            var weapon = Lua<LandmineWeapon>("bomber.weapons:GetValue(0)");
+            bool MineDown() => UnitMgr.Instance.enemies.Any(u => u.name.StartsWith("mine1"));
+            weapon.OnBulletHit(null, new RaycastHit { point = new Vector3(0, 0, 8) }, Quaternion.identity);
+            Engine.RunFor(0.2f);
+            Assert.Equal((990.0, false), (Num("friend:GetComponent(typeof(B.Health)).health"), MineDown()));
+            // The pool's mine, laid again where nobody walks, goes off by itself after DiLeiTime.
+            weapon.OnBulletHit(null, new RaycastHit { point = new Vector3(0, 0, 30) }, Quaternion.identity);
+            Engine.RunFor(0.2f);
+            Assert.True(MineDown());
+            Engine.RunFor((float)Num("CS.table.Config.Instance:GetCommon().DiLeiTime"));
+            Assert.False(MineDown());
+            Assert.Empty(errors);
+        }
+
+        [Fact]
         public void HeroSkillsLandOnTheirTargets()
         {
             Scene(@"scene.heroes() scene.units:StartCheckGameLose() scene.spawner.BattleMode = B.BattleMode.Challenge
