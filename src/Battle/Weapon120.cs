@@ -295,6 +295,7 @@ namespace Battle
                     for (int i = 0; i < bulletGoList.Count; i++)
                     {
                         bulletGoList[i] = bullets[incIndex];
+                        bulletPsrList[i] = bulletGoList[i]?.GetComponent<ParticleSystemRenderer>();
                     }
 
                     for (int i = 0; i < impactGoList.Count; i++)
@@ -307,7 +308,7 @@ namespace Battle
                 {
                     if (newBulletGo != null)
                     {
-                        bulletPsrList.Add(newBulletGo.GetComponent<ParticleSystemRenderer>());
+                        bulletPsrList[i] = newBulletGo.GetComponent<ParticleSystemRenderer>();
                     }
                 }
 

@@ -433,6 +433,22 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void TheCommanderLaserDrawsItsLevelsBeamFromTheMuzzleToItsTarget()
+        {
+            Scene(@"local PSR = typeof(CS.UnityEngine.ParticleSystemRenderer)
+                for i = 1, 6 do scene.effect('towerlaser1_' .. i, false, 100):AddComponent(PSR) scene.effect('towerlaserhit1_' .. i, false, 100) end
+                scene.effect('laser', false, 100):AddComponent(PSR)
+                scene.unit('gun120', { tag = 64, agent = false, behaviour = B.TowerFireBehavior, fields = { specCommander = true },
+                    weapons = { { class = B.Weapon120, range = 12, targetTag = 2, fields = { bullet = 'laser' } } } })
+                scene.place('gun120', V3.zero, 2)
+                scene.place('enemy1', V3(0, 0, 8), 1):GetComponent(typeof(B.EnemyMeleeBehavior)).isPause = true");
+            Engine.RunFor(0.5f);
+            var beam = Assert.Single(UnityEngine.Object.FindObjectsOfType<ParticleSystemRenderer>());
+            Assert.Equal(("towerlaser1_1(Clone)", new Vector3(0, 1, 0.5f), 7f), (beam.name, beam.transform.position, beam.lengthScale));
+            Assert.Empty(errors);
+        }
+
+        [Fact]
         public void HeroSkillsLandOnTheirTargets()
         {
             Scene(@"scene.heroes() scene.units:StartCheckGameLose() scene.spawner.BattleMode = B.BattleMode.Challenge
