@@ -493,8 +493,8 @@ namespace Game.Tests
             Assert.True(Num("tower:GetComponent(typeof(B.Health)).health") < 1000);
             Assert.Equal(3, UnitMgr.Instance.FindHero7SummonCount(UnitTeam.Friend).Count);
             // With the artifact a hit on hero7 is shared out: each clone loses its part too.
-            var clones = UnitMgr.Instance.FindHero7SummonCount(UnitTeam.Friend).Where(u => u.UnitId != Lua<Unit>("h7").UnitId)
-                .Select(u => u.GetComponent<Health>()).ToList();
+            var hero7 = Lua<Unit>("h7");
+            var clones = UnitMgr.Instance.FindHero7SummonCount(UnitTeam.Friend).Where(u => u != hero7).Select(u => u.GetComponent<Health>()).ToList();
             var before = clones.Select(h => h.health).ToList();
             Lua("h7:GetComponent(typeof(B.Attr)).specArtifact = true scene.agent:DamageTarget(tower.UnitId, h7.UnitId, 90)");
             Assert.All(clones.Select((h, i) => h.health < before[i]), Assert.True);

@@ -63,12 +63,12 @@ namespace Game.Tests
                     local self = {}
                     function self:Initialize(view, args)
                         table.insert(calls, 'init ' .. view.gameObject.name .. ' ' .. args.n)
-                        view.behaviour:RegisterCallback('Update', function() table.insert(calls, 'update') end)
                         local behaviour = view.behaviour
+                        behaviour:RegisterCallback('Update', function() table.insert(calls, 'update') end)
                         behaviour:RegisterCallback('OnDisable', function() table.insert(calls, 'disable') behaviour:RemoveCallback('LateUpdate') end)
                         behaviour:RegisterCallback('OnEnable', function() table.insert(calls, 'enable')
                             behaviour:RegisterCallback('LateUpdate', function() table.insert(calls, 'late') end) end)
-                        view.behaviour:RegisterCallback('OnDestroy', function() table.insert(calls, 'destroy') end)
+                        behaviour:RegisterCallback('OnDestroy', function() table.insert(calls, 'destroy') end)
                     end
                     return self
                 end");
