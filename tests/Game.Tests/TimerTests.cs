@@ -37,10 +37,11 @@ namespace Game.Tests
         {
             var owner = new object();
             var fired = new List<float>();
-            float elapsed = 0;
+            // Elapsed time is counted in whole steps: a float sum of 0.01 drifts below 2.98 by step 298.
+            int steps = 0;
             foreach (var seconds in new[] { 3f, 200f })
-                Timer.Timeout(owner, a => { fired.Add(elapsed); return false; }, seconds);
-            for (int i = 0; i < 21000; i++) { Timer.Update(0.01f); elapsed += 0.01f; }
+                Timer.Timeout(owner, a => { fired.Add(steps / 100f); return false; }, seconds);
+            for (; steps < 21000; steps++) Timer.Update(0.01f);
             Assert.Equal(2, fired.Count);
             Assert.InRange(fired[0], 2.98f, 3.02f);
             Assert.InRange(fired[1], 199.9f, 200.1f);
